@@ -28,14 +28,14 @@ public class Stage8 : StageObj8
 		// so the timer is already below fClearBlinkTime on the next frame and only one coroutine
 		// starts per crossing.
 		fBlinkTime = 0.0f;
-		if (StageObj8.goFace1.activeInHierarchy) {
-			StageObj8.uisaFace1.enabled = false;
+		if (goFace1.activeInHierarchy) {
+			uisaFace1.enabled = false;
 		}
-		if (StageObj8.goFaceLarge1.activeInHierarchy) {
-			StageObj8.uisaFaceLarge1.enabled = false;
+		if (goFaceLarge1.activeInHierarchy) {
+			uisaFaceLarge1.enabled = false;
 		}
-		StageObj8.uisaFace1.Reset ();
-		StageObj8.uisaFaceLarge1.Reset ();
+		uisaFace1.Reset ();
+		uisaFaceLarge1.Reset ();
 		// The animation stays disabled and reset to its start for a random 5 to 15 seconds before
 		// Blink turns it back on.
 		yield return new WaitForSeconds (Random.Range (5f, 15f));
@@ -44,11 +44,11 @@ public class Stage8 : StageObj8
 
 	private void Blink ()
 	{
-		if (StageObj8.goFace1.activeInHierarchy) {
-			StageObj8.uisaFace1.enabled = true;
+		if (goFace1.activeInHierarchy) {
+			uisaFace1.enabled = true;
 		}
-		if (StageObj8.goFaceLarge1.activeInHierarchy) {
-			StageObj8.uisaFaceLarge1.enabled = true;
+		if (goFaceLarge1.activeInHierarchy) {
+			uisaFaceLarge1.enabled = true;
 		}
 	}
 
@@ -56,22 +56,22 @@ public class Stage8 : StageObj8
 	{
 		// Every Stage-prefixed bubble this class shows needs a line here. comment and the zoom
 		// handlers rely on this call to clear the previous one.
-		StageObj8.goStage8_fukidashi1.SetActive (false);
-		StageObj8.goStage8_fukidashi2.SetActive (false);
-		StageObj8.goStage8_fukidashi3.SetActive (false);
-		StageObj8.goStage8_fukidashi4.SetActive (false);
-		StageObj8.goStage8_fukidashi5.SetActive (false);
-		StageObj8.goStage8_fukidashi6.SetActive (false);
-		StageObj8.goStage8_fukidashi7.SetActive (false);
-		StageObj8.goStage8_fukidashi8.SetActive (false);
-		StageObj8.goStage8_fukidashi9.SetActive (false);
-		StageObj8.goStage8_fukidashi10.SetActive (false);
-		StageObj8.goStage1_fukidashi1.SetActive (false);
-		StageObj8.goStage1_fukidashi2.SetActive (false);
-		StageObj8.goStage1_fukidashi4.SetActive (false);
-		StageObj8.goStage2_fukidashi11.SetActive (false);
-		StageObj8.goStage2_fukidashi12.SetActive (false);
-		StageObj8.goStage6_fukidashi2.SetActive (false);
+		goStage8_fukidashi1.SetActive (false);
+		goStage8_fukidashi2.SetActive (false);
+		goStage8_fukidashi3.SetActive (false);
+		goStage8_fukidashi4.SetActive (false);
+		goStage8_fukidashi5.SetActive (false);
+		goStage8_fukidashi6.SetActive (false);
+		goStage8_fukidashi7.SetActive (false);
+		goStage8_fukidashi8.SetActive (false);
+		goStage8_fukidashi9.SetActive (false);
+		goStage8_fukidashi10.SetActive (false);
+		goStage1_fukidashi1.SetActive (false);
+		goStage1_fukidashi2.SetActive (false);
+		goStage1_fukidashi4.SetActive (false);
+		goStage2_fukidashi11.SetActive (false);
+		goStage2_fukidashi12.SetActive (false);
+		goStage6_fukidashi2.SetActive (false);
 	}
 
 	private void commentCler ()
@@ -82,24 +82,24 @@ public class Stage8 : StageObj8
 
 		// Re-enables the heroine's collider, which the Heroine comment disables, and sets any
 		// other large face back to face 1.
-		StageObj8.goCharaLarge.GetComponent<BoxCollider> ().enabled = true;
-		if (StageObj8.goFaceLarge2.activeInHierarchy || StageObj8.goFaceLarge3.activeInHierarchy || 
-			StageObj8.goFaceLarge4.activeInHierarchy || StageObj8.goFaceLarge5.activeInHierarchy) {
+		goCharaLarge.GetComponent<BoxCollider> ().enabled = true;
+		if (goFaceLarge2.activeInHierarchy || goFaceLarge3.activeInHierarchy || 
+			goFaceLarge4.activeInHierarchy || goFaceLarge5.activeInHierarchy) {
 			largeFaceChange (1);
 		}
 		// Views 7 and 8 have no side arrows. Their floor object, hidden while zoomed or during the
 		// book, is shown again.
 		if (panelViewNumber == 7 || panelViewNumber == 8) {
-			StageObj8.goFooterBtnLeft.SetActive (false);
-			StageObj8.goFooterBtnRight.SetActive (false);
+			goFooterBtnLeft.SetActive (false);
+			goFooterBtnRight.SetActive (false);
 			if (panelViewNumber == 7) {
-				StageObj8.goFirstFloor.SetActive (true);
+				goFirstFloor.SetActive (true);
 			} else {
-				StageObj8.goFiestRoomOnUnder.SetActive (true);
+				goFiestRoomOnUnder.SetActive (true);
 			}
 		} else {
-			StageObj8.goFooterBtnLeft.SetActive (true);
-			StageObj8.goFooterBtnRight.SetActive (true);
+			goFooterBtnLeft.SetActive (true);
+			goFooterBtnRight.SetActive (true);
 		}
 	}
 
@@ -120,8 +120,8 @@ public class Stage8 : StageObj8
 			baseCharaLargeNo ();
 			bHeroineFlg = false;
 			// Views 2, 7 and 8 show again the floor objects that zoomStartClick hides.
-			StageObj8.goSecondfloor.SetActive (true);
-			StageObj8.goUnderGroundfloor.SetActive (true);
+			goSecondfloor.SetActive (true);
+			goUnderGroundfloor.SetActive (true);
 		} else if (paramViewNumber == 3) {
 			commentCler ();
 			baseCharaLargeNo ();
@@ -143,7 +143,7 @@ public class Stage8 : StageObj8
 			largeFaceChange (1);
 			bHeroineFlg = true;
 		} else if (paramViewNumber == 7) {
-			StageObj8.goFirstFloor.SetActive (true);
+			goFirstFloor.SetActive (true);
 			commentCler ();
 			baseCharaLargeNo ();
 			bHeroineFlg = false;
@@ -151,7 +151,7 @@ public class Stage8 : StageObj8
 			commentCler ();
 			baseCharaLargeNo ();
 			bHeroineFlg = false;
-			StageObj8.goFiestRoomOnUnder.SetActive (true);
+			goFiestRoomOnUnder.SetActive (true);
 		}
 	}
 
@@ -169,11 +169,11 @@ public class Stage8 : StageObj8
 		if (!bCommentFlg) {
 			AudioManager.instance.Button.Play ();
 			bCommentFlg = true;
-			StageObj8.goCharaAll.SetActive (true);
+			goCharaAll.SetActive (true);
 			switch (commentType) {
 			case "Door":
-				StageObj8.goBg1_fukidashi1.SetActive (true);
-				StageObj8.goText1.SetActive (true);
+				goBg1_fukidashi1.SetActive (true);
+				goText1.SetActive (true);
 				faceChange (1);
 				break;
 			case "Hole":
@@ -186,79 +186,79 @@ public class Stage8 : StageObj8
 						// Started by name, so the string must change if the method is renamed.
 						StartCoroutine ("WaitForAube");
 					} else {
-						StageObj8.goStage1_fukidashi4.SetActive (true);
-						StageObj8.goText1.SetActive (true);
+						goStage1_fukidashi4.SetActive (true);
+						goText1.SetActive (true);
 						faceChange (1);
 					} 
 				} else if (bItemChoiceAubeFlg) {
-					StageObj8.goStage1_fukidashi4.SetActive (true);
-					StageObj8.goText1.SetActive (true);
+					goStage1_fukidashi4.SetActive (true);
+					goText1.SetActive (true);
 					faceChange (1);
 				} else {
 					AudioManager.instance.Door.Play ();
-					StageObj8.goStage1_fukidashi1.SetActive (true);
-					StageObj8.goText1.SetActive (true);
+					goStage1_fukidashi1.SetActive (true);
+					goText1.SetActive (true);
 					faceChange (1);
 				}
 				break;
 			case "CompAube":
-				StageObj8.goStage2_fukidashi12.SetActive (true);
-				StageObj8.goText1.SetActive (true);
+				goStage2_fukidashi12.SetActive (true);
+				goText1.SetActive (true);
 				faceChange (1);
 				break;
 			case "Cupboard":
-				StageObj8.goBg1_fukidashi3.SetActive (true);
-				StageObj8.goText1.SetActive (true);
+				goBg1_fukidashi3.SetActive (true);
+				goText1.SetActive (true);
 				faceChange (1);
 				break;
 			case "Sink":
-				StageObj8.goBg4_fukidashi1.SetActive (true);
-				StageObj8.goText1.SetActive (true);
+				goBg4_fukidashi1.SetActive (true);
+				goText1.SetActive (true);
 				faceChange (1);
 				break;
 			case "Refrigerator":
-				StageObj8.goBg4_fukidashi2_2.SetActive (true);
-				StageObj8.goText1.SetActive (true);
+				goBg4_fukidashi2_2.SetActive (true);
+				goText1.SetActive (true);
 				faceChange (1);
 				break;
 			case "BathRoomDoor":
-				StageObj8.goBg5_fukidashi1.SetActive (true);
-				StageObj8.goText1.SetActive (true);
+				goBg5_fukidashi1.SetActive (true);
+				goText1.SetActive (true);
 				faceChange (1);
 				break;
 			case "Toilet":
-				StageObj8.goBg6_fukidashi1.SetActive (true);
-				StageObj8.goText1.SetActive (true);
+				goBg6_fukidashi1.SetActive (true);
+				goText1.SetActive (true);
 				faceChange (1);
 				break;
 			case "Umbrella":
-				StageObj8.goBg1_fukidashi2.SetActive (true);
-				StageObj8.goText1.SetActive (true);
+				goBg1_fukidashi2.SetActive (true);
+				goText1.SetActive (true);
 				faceChange (1);
 				break;
 			case "Heroine":
-				StageObj8.goStage8_fukidashi1.SetActive (true);
+				goStage8_fukidashi1.SetActive (true);
 				largeFaceChange (4);
-				StageObj8.goText2.SetActive (true);
-				StageObj8.goCharaLarge.GetComponent<BoxCollider> ().enabled = false;
+				goText2.SetActive (true);
+				goCharaLarge.GetComponent<BoxCollider> ().enabled = false;
 				break;
 			}
 		}
 	}
 	private IEnumerator WaitForAube(){
 		if (bBarGetFlg) {
-			StageObj8.bcIconBar.enabled = false;
+			bcIconBar.enabled = false;
 		}
 		// The arrows and the bar icon are locked during the 2-second shake, so no view change or
 		// bar use can interrupt the finishing sequence.
-		StageObj8.goFooterBtnLeft.SetActive (false);
-		StageObj8.goFooterBtnRight.SetActive (false);
-		StageObj8.goAube8Comp.SetActive (true);
-		costItemIcon (StageObj8.goIconAube0, StageObj8.itemIconAube0Gbm);
-		iTween.ShakePosition (StageObj8.goPanelView1, iTween.Hash ("x", 0.01));
+		goFooterBtnLeft.SetActive (false);
+		goFooterBtnRight.SetActive (false);
+		goAube8Comp.SetActive (true);
+		costItemIcon (goIconAube0, itemIconAube0Gbm);
+		iTween.ShakePosition (goPanelView1, iTween.Hash ("x", 0.01));
 		yield return new WaitForSeconds (2.0f);
-		StageObj8.goStage8_fukidashi9.SetActive (true);
-		StageObj8.goText2.SetActive (true);
+		goStage8_fukidashi9.SetActive (true);
+		goText2.SetActive (true);
 		faceChange (1);
 		// The stage is marked as escaped only after the shake and the final bubble.
 		setEscapeFlg (true);
@@ -269,12 +269,12 @@ public class Stage8 : StageObj8
 		// Moves a two-part bubble to its second part. Any other string is ignored.
 		switch (textype) {
 		case "stage1_fukidashi2":
-			StageObj8.goStage1_fukidashi1.SetActive (false);
-			StageObj8.goStage1_fukidashi2.SetActive (true);
+			goStage1_fukidashi1.SetActive (false);
+			goStage1_fukidashi2.SetActive (true);
 			break;
 		case "stage8_fukidashi4":
-			StageObj8.goStage8_fukidashi3.SetActive (false);
-			StageObj8.goStage8_fukidashi4.SetActive (true);
+			goStage8_fukidashi3.SetActive (false);
+			goStage8_fukidashi4.SetActive (true);
 			break;
 		}
 
@@ -291,41 +291,41 @@ public class Stage8 : StageObj8
 	{
 		zmObjAllNoneActive ();
 		if (bBarGetFlg) {
-			StageObj8.bcIconBar.enabled = false;
+			bcIconBar.enabled = false;
 		}
 		if (bAubeGetFlg) {
-			StageObj8.bcIconAube0.enabled = false;
+			bcIconAube0.enabled = false;
 		}
 		if (bBlackGGetFlg) {
-			StageObj8.bcIconBlackG.enabled = false;
+			bcIconBlackG.enabled = false;
 		}
 		// The item icons and the skull and drawer colliders stay off while the book fades, so
 		// nothing can be clicked mid-animation. All of them come back on after the bubble appears.
-		StageObj8.goSkullTouch.GetComponent<BoxCollider> ().enabled = false;
-		StageObj8.goDrawerTouch.GetComponent<BoxCollider> ().enabled = false;
-		StageObj8.goFooterBtnLeft.SetActive (false);
-		StageObj8.goFooterBtnRight.SetActive (false);
+		goSkullTouch.GetComponent<BoxCollider> ().enabled = false;
+		goDrawerTouch.GetComponent<BoxCollider> ().enabled = false;
+		goFooterBtnLeft.SetActive (false);
+		goFooterBtnRight.SetActive (false);
 		// The footer arrows and the first floor stay hidden after this coroutine. commentCler
 		// shows goFirstFloor again when the bubble closes in view 7.
-		StageObj8.goFirstFloor.SetActive (false);
-		StageObj8.goBook.GetComponent<TweenAlpha> ().enabled = true;
+		goFirstFloor.SetActive (false);
+		goBook.GetComponent<TweenAlpha> ().enabled = true;
 		yield return new WaitForSeconds (2f);
-		StageObj8.goBook.SetActive (false);
+		goBook.SetActive (false);
 		yield return new WaitForSeconds (0.3f);
-		StageObj8.goStage8_fukidashi6.SetActive (true);
-		StageObj8.goText2.SetActive (true);
+		goStage8_fukidashi6.SetActive (true);
+		goText2.SetActive (true);
 		faceChange (3);
 		if (bBarGetFlg) {
-			StageObj8.bcIconBar.enabled = true;
+			bcIconBar.enabled = true;
 		}
 		if (bAubeGetFlg) {
-			StageObj8.bcIconAube0.enabled = true;
+			bcIconAube0.enabled = true;
 		}
 		if (bBlackGGetFlg) {
-			StageObj8.bcIconBlackG.enabled = true;
+			bcIconBlackG.enabled = true;
 		}
-		StageObj8.goSkullTouch.GetComponent<BoxCollider> ().enabled = true;
-		StageObj8.goDrawerTouch.GetComponent<BoxCollider> ().enabled = true;
+		goSkullTouch.GetComponent<BoxCollider> ().enabled = true;
+		goDrawerTouch.GetComponent<BoxCollider> ().enabled = true;
 		// Set last, so the safe stays locked until the whole book sequence has run.
 		bBookClearFlg = true;
 	}
@@ -340,7 +340,7 @@ public class Stage8 : StageObj8
 			// Lets the safe zoom show the lungs as taken, and lets the Aube finish the stage at
 			// the Hole.
 			bAubeLungsFlg = true;
-			iTween.ShakePosition (StageObj8.goPanelView6, iTween.Hash ("x", 0, "looptype", iTween.LoopType.loop));
+			iTween.ShakePosition (goPanelView6, iTween.Hash ("x", 0, "looptype", iTween.LoopType.loop));
 		}
 	}
 
@@ -348,50 +348,50 @@ public class Stage8 : StageObj8
 	{
 		zmObjAllNoneActive ();
 		if (bBarGetFlg) {
-			StageObj8.bcIconBar.enabled = false;
+			bcIconBar.enabled = false;
 		}
 		if (bAubeGetFlg) {
-			StageObj8.bcIconAube0.enabled = false;
+			bcIconAube0.enabled = false;
 		}
 		if (bBlackGGetFlg) {
-			StageObj8.bcIconBlackG.enabled = false;
+			bcIconBlackG.enabled = false;
 		}
-		StageObj8.goFooterZmOutBtn.SetActive (false);
-		StageObj8.goFooterBtnLeft.SetActive (false);
-		StageObj8.goFooterBtnRight.SetActive (false);
+		goFooterZmOutBtn.SetActive (false);
+		goFooterBtnLeft.SetActive (false);
+		goFooterBtnRight.SetActive (false);
 
-		StageObj8.goPanelZoom.SetActive (true);
+		goPanelZoom.SetActive (true);
 		// Both the inventory icon and the zoomed image switch to the changed Aube sprites. These
 		// names must exist in the NGUI atlas.
-		StageObj8.uisItemIconAube0Img.spriteName = "itemicon_aube8";
-		StageObj8.uisgoZmAubeImg.spriteName = "item_stage8_aube";
+		uisItemIconAube0Img.spriteName = "itemicon_aube8";
+		uisgoZmAubeImg.spriteName = "item_stage8_aube";
 		StartCoroutine (AubeScreen ());
-		StageObj8.goZmAube.GetComponent<BoxCollider> ().enabled = false;
+		goZmAube.GetComponent<BoxCollider> ().enabled = false;
 		yield return new WaitForSeconds (2f);
-		StageObj8.goLungsInSafe.SetActive (false);
-		StageObj8.goStage8_fukidashi8.SetActive (true);
-		StageObj8.goStage8_fukidashi7.SetActive (false);
-		StageObj8.goText2.SetActive (true);
+		goLungsInSafe.SetActive (false);
+		goStage8_fukidashi8.SetActive (true);
+		goStage8_fukidashi7.SetActive (false);
+		goText2.SetActive (true);
 		faceChange (1);
-		StageObj8.goFooterZmOutBtn.SetActive (true);
+		goFooterZmOutBtn.SetActive (true);
 		// Rewires the zoom-out button to zoomEndClick with the Aube's type and slot, so closing
 		// this zoom resets the Aube selection like a normal item zoom.
-		StageObj8.gbmFooterZmOutBtn.functionName = "zoomEndClick";
-		StageObj8.gbmFooterZmOutBtn.strArgument = "Aube";
-		StageObj8.gbmFooterZmOutBtn.intArgument = StageObj8.itemIconAube0Gbm.intArgument;
+		gbmFooterZmOutBtn.functionName = "zoomEndClick";
+		gbmFooterZmOutBtn.strArgument = "Aube";
+		gbmFooterZmOutBtn.intArgument = itemIconAube0Gbm.intArgument;
 	}
 
 	private IEnumerator AubeScreen ()
 	{
 		StartCoroutine ("playFlashBg");
-		UIWidget uiwgoAube = StageObj8.goZmAubeImg.GetComponent<UIWidget> ();
+		UIWidget uiwgoAube = goZmAubeImg.GetComponent<UIWidget> ();
 		// This full-alpha colour is replaced by alpha 0.004 in the first loop pass, before any
 		// yield, so no frame shows it.
 		uiwgoAube.color = new Color (1.0f, 1.0f, 1.0f, 1.0f);
 		float Alphavalue = 0.0f;
 		double waited = 0;
 
-		StageObj8.goZmAube.SetActive (true);
+		goZmAube.SetActive (true);
 		// The fade steps once per frame, not per second. At 0.004 per frame it takes about 250
 		// frames to pass 1, roughly 4 seconds at 60 fps and longer at lower frame rates.
 		while (Alphavalue <= 1) {
@@ -410,11 +410,11 @@ public class Stage8 : StageObj8
 		baseCharaLargeNo ();
 		bHeroineFlg = false;
 		zmObjAllNoneActive ();
-		StageObj8.goCharaAll.SetActive (true);
-		StageObj8.goFirstFloor.SetActive (false);
-		StageObj8.goSecondfloor.SetActive (false);
-		StageObj8.goFiestRoomOnUnder.SetActive (false);
-		StageObj8.goUnderGroundfloor.SetActive (false);
+		goCharaAll.SetActive (true);
+		goFirstFloor.SetActive (false);
+		goSecondfloor.SetActive (false);
+		goFiestRoomOnUnder.SetActive (false);
+		goUnderGroundfloor.SetActive (false);
 
 		// Resets the character text only when a zoom is already open, before baseZoomStartClick
 		// opens the new one.
@@ -426,55 +426,55 @@ public class Stage8 : StageObj8
 		switch (itemType) {
 		case "Aube":
 			if (bAubeGetFlg) {
-				StageObj8.goZmBg2.SetActive (true);
-				StageObj8.goZmAube.GetComponent<BoxCollider> ().enabled = false;
+				goZmBg2.SetActive (true);
+				goZmAube.GetComponent<BoxCollider> ().enabled = false;
 			}
-			StageObj8.goZmAube.SetActive (true);
+			goZmAube.SetActive (true);
 			if (bAubeLungsFlg) {
-				StageObj8.goStage8_fukidashi8.SetActive (true);
+				goStage8_fukidashi8.SetActive (true);
 			} else {
-				StageObj8.goStage8_fukidashi2.SetActive (true);
+				goStage8_fukidashi2.SetActive (true);
 			}
-			StageObj8.goText2.SetActive (true);
+			goText2.SetActive (true);
 			faceChange (1);
 			break;
 		case "Bar":
 			if (bBarGetFlg) {
-				StageObj8.goZmBg2.SetActive (true);
-				StageObj8.goZmBar.GetComponent<BoxCollider> ().enabled = false;
+				goZmBg2.SetActive (true);
+				goZmBar.GetComponent<BoxCollider> ().enabled = false;
 			}
-			StageObj8.goZmBar.SetActive (true);
-			StageObj8.goStage6_fukidashi2.SetActive (true);
-			StageObj8.goText2.SetActive (true);
+			goZmBar.SetActive (true);
+			goStage6_fukidashi2.SetActive (true);
+			goText2.SetActive (true);
 			faceChange (1);
 			break;
 		case "BlackG":
-			StageObj8.goZmBlackG.SetActive (true);
+			goZmBlackG.SetActive (true);
 			// There are four states. Not held and key unchanged: a tap picks the item up. Held but
 			// unchanged: a tap changes the key. Held and changed: the tap is disabled. The
 			// remaining state only shows the bubble.
 			if (!bBlackGGetFlg && !bChangeKeyFlg) {
-				StageObj8.goZmBg2.SetActive (true);
+				goZmBg2.SetActive (true);
 				// The string names a method of this class (itemGet or changeKey), so renaming
 				// either method breaks the tap.
-				StageObj8.goZmBlackGGbm.functionName = "itemGet";
-				StageObj8.goStage8_fukidashi3.SetActive (true);
+				goZmBlackGGbm.functionName = "itemGet";
+				goStage8_fukidashi3.SetActive (true);
 				faceChange (3);
 			} else if (bBlackGGetFlg && !bChangeKeyFlg) {
-				StageObj8.goZmBg2.SetActive (true);
-				StageObj8.goZmBlackGGbm.functionName = "changeKey";
-				StageObj8.goStage8_fukidashi3.SetActive (true);
+				goZmBg2.SetActive (true);
+				goZmBlackGGbm.functionName = "changeKey";
+				goStage8_fukidashi3.SetActive (true);
 				faceChange (3);
 			} else if (bBlackGGetFlg && bChangeKeyFlg) {
-				StageObj8.goZmBg2.SetActive (true);
-				StageObj8.goZmBlackG.GetComponent<BoxCollider> ().enabled = false;
-				StageObj8.goStage8_fukidashi5.SetActive (true);
+				goZmBg2.SetActive (true);
+				goZmBlackG.GetComponent<BoxCollider> ().enabled = false;
+				goStage8_fukidashi5.SetActive (true);
 				faceChange (1);
 			} else {
-				StageObj8.goStage8_fukidashi3.SetActive (true);
+				goStage8_fukidashi3.SetActive (true);
 				faceChange (3);
 			}
-			StageObj8.goText2.SetActive (true);
+			goText2.SetActive (true);
 			break;
 		case "safe":
 			// The first opening needs all of these: book read, BlackG selected, key changed, lungs
@@ -491,32 +491,32 @@ public class Stage8 : StageObj8
 					StageObj8.bLungAnimeFlg = false;
 				}
 				bOpenSafeFlg = true;
-				costItemIcon (StageObj8.goIconBlackG, StageObj8.itemIconBlackGGbm);
-				StageObj8.goZmSafe.SetActive (true);
-				StageObj8.goStage8_fukidashi7.SetActive (true);
-				StageObj8.goText2.SetActive (true);
+				costItemIcon (goIconBlackG, itemIconBlackGGbm);
+				goZmSafe.SetActive (true);
+				goStage8_fukidashi7.SetActive (true);
+				goText2.SetActive (true);
 				faceChange (1);
 			} else if (bOpenSafeFlg && !bAubeLungsFlg) {
 				AudioManager.instance.Open.Play ();
 				if (StageObj8.bLungAnimeFlg) {
 					StageObj8.bLungAnimeFlg = false;
 				}
-				StageObj8.goZmSafe.SetActive (true);
-				StageObj8.goStage8_fukidashi7.SetActive (true);
-				StageObj8.goText2.SetActive (true);
+				goZmSafe.SetActive (true);
+				goStage8_fukidashi7.SetActive (true);
+				goText2.SetActive (true);
 				faceChange (1);
 			} else if (bOpenSafeFlg && bAubeLungsFlg) {
 				AudioManager.instance.Open.Play ();
-				StageObj8.goZmSafe.SetActive (true);
-				StageObj8.goLungsInSafe.SetActive (false);
-				StageObj8.goStage8_fukidashi10.SetActive (true);
-				StageObj8.goText2.SetActive (true);
+				goZmSafe.SetActive (true);
+				goLungsInSafe.SetActive (false);
+				goStage8_fukidashi10.SetActive (true);
+				goText2.SetActive (true);
 				faceChange (1);
 			} else {
 				baseZoomEndItemGet ();
-				StageObj8.goFirstFloor.SetActive (true);
-				StageObj8.goFooterBtnLeft.SetActive (false);
-				StageObj8.goFooterBtnRight.SetActive (false);
+				goFirstFloor.SetActive (true);
+				goFooterBtnLeft.SetActive (false);
+				goFooterBtnRight.SetActive (false);
 			}
 			break;
 		}
@@ -524,14 +524,14 @@ public class Stage8 : StageObj8
 
 	private void changeKey(){
 		AudioManager.instance.Goki02.Play ();
-		StageObj8.goZmBlackGKey.SetActive (true);
+		goZmBlackGKey.SetActive (true);
 		bChangeKeyFlg = true;
 		// The handler is emptied so a second tap on the zoomed item does nothing. The key change
 		// is one-way.
-		StageObj8.goZmBlackGGbm.functionName = string.Empty;
+		goZmBlackGGbm.functionName = string.Empty;
 		StageObj8.uisItemIconBlackGImg.spriteName = "itemicon_goki2";
 		commentClerStage ();
-		StageObj8.goStage8_fukidashi5.SetActive (true);
+		goStage8_fukidashi5.SetActive (true);
 		faceChange (3);
 	}
 
@@ -543,15 +543,15 @@ public class Stage8 : StageObj8
 		baseZoomStartClick (itemType, itemNo);
 		switch (itemType) {
 		case "Bar":
-			StageObj8.goZmBg2.SetActive (true);
-			StageObj8.goZmBar.SetActive (true);
+			goZmBg2.SetActive (true);
+			goZmBar.SetActive (true);
 			commentBaseCler ();
-			StageObj8.goStage6_fukidashi2.SetActive (true);
-			StageObj8.goText2.SetActive (true);
+			goStage6_fukidashi2.SetActive (true);
+			goText2.SetActive (true);
 			faceChange (1);
 			// Nested zoom. The back button now calls zoomDoubleEndClick, which rewires it to
 			// zoomEndClick, so two presses leave the zoom.
-			itemIconGbmChange (StageObj8.gbmFooterZmOutBtn, itemNo, itemType, "zoomDoubleEndClick");
+			itemIconGbmChange (gbmFooterZmOutBtn, itemNo, itemType, "zoomDoubleEndClick");
 			break;
 		}
 	}
@@ -573,23 +573,23 @@ public class Stage8 : StageObj8
 		switch (itemType) {
 		case "Aube":
 			chgItemChoiceBg (false, itemNo);
-			StageObj8.goZmAube.SetActive (false);
-			StageObj8.itemIconAube0Gbm.functionName = "itemChoiceOn";
+			goZmAube.SetActive (false);
+			itemIconAube0Gbm.functionName = "itemChoiceOn";
 			bItemChoiceAubeFlg = false;
 			if (bBarGetFlg) {
-				StageObj8.bcIconBar.enabled = true;
+				bcIconBar.enabled = true;
 			}
 			break;
 		case "BlackG":
 			chgItemChoiceBg (false, itemNo);
-			StageObj8.goZmBlackG.SetActive (false);
-			StageObj8.itemIconBlackGGbm.functionName = "itemChoiceOn";
+			goZmBlackG.SetActive (false);
+			itemIconBlackGGbm.functionName = "itemChoiceOn";
 			bItemChoiceBlackGFlg = false;
 			break;
 		case "Bar":
 			chgItemChoiceBg (false, itemNo);
-			StageObj8.goZmBar.SetActive (false);
-			StageObj8.itemIconBarGbm.functionName = "itemChoiceOn";
+			goZmBar.SetActive (false);
+			itemIconBarGbm.functionName = "itemChoiceOn";
 			bItemChoiceBarFlg = false;
 			break;
 		case "safe":
@@ -614,13 +614,13 @@ public class Stage8 : StageObj8
 		}
 		// zoomStartClick hid all four floors. They come back here, and the arrows are hidden again
 		// in views 7 and 8.
-		StageObj8.goFirstFloor.SetActive (true);
-		StageObj8.goSecondfloor.SetActive (true);
-		StageObj8.goFiestRoomOnUnder.SetActive (true);
-		StageObj8.goUnderGroundfloor.SetActive (true);
+		goFirstFloor.SetActive (true);
+		goSecondfloor.SetActive (true);
+		goFiestRoomOnUnder.SetActive (true);
+		goUnderGroundfloor.SetActive (true);
 		if (panelViewNumber == 7 || panelViewNumber == 8) {
-			StageObj8.goFooterBtnLeft.SetActive (false);
-			StageObj8.goFooterBtnRight.SetActive (false);
+			goFooterBtnLeft.SetActive (false);
+			goFooterBtnRight.SetActive (false);
 		}
 	}
 
@@ -628,23 +628,23 @@ public class Stage8 : StageObj8
 	{
 		int itemNo = int.Parse (argumentArr [0]);
 		string itemType = argumentArr [1];
-		StageObj8.goZmBg2.SetActive (false);
+		goZmBg2.SetActive (false);
 		commentClerStage ();
 
 		switch (itemType) {
 		case "Bar":
 			// The bar stays visible in the storage view only until it is picked up.
 			if (bBarGetFlg) {
-				StageObj8.goBar.SetActive (false);
+				goBar.SetActive (false);
 			} else {
-				StageObj8.goBar.SetActive (true);
+				goBar.SetActive (true);
 			}
-			StageObj8.goZmBar.SetActive (false);
-			StageObj8.goZmMonooki.SetActive (true);
-			StageObj8.goBg2_fukidashi2.SetActive (true);
-			StageObj8.goText1.SetActive (true);
+			goZmBar.SetActive (false);
+			goZmMonooki.SetActive (true);
+			goBg2_fukidashi2.SetActive (true);
+			goText1.SetActive (true);
 			faceChange (1);
-			itemIconGbmChange (StageObj8.gbmFooterZmOutBtn, itemNo, itemType, "zoomEndClick");
+			itemIconGbmChange (gbmFooterZmOutBtn, itemNo, itemType, "zoomEndClick");
 			break;
 		}
 	}
@@ -671,41 +671,41 @@ public class Stage8 : StageObj8
 			baseZoomEndItemGet ();
 			commentCler ();
 			bAubeGetFlg = true;
-			StageObj8.goAube.SetActive (false);
-			StageObj8.goIconAube0.SetActive (true);
-			itemIconPosition (StageObj8.goIconAube0, itemGetNoValue);
-			itemIconGbmChange (StageObj8.itemIconAube0Gbm, itemGetNoValue, itemType, "itemChoiceOn");
-			StageObj8.goAube.SetActive (false);
-			StageObj8.goZmAube.SetActive (false);
+			goAube.SetActive (false);
+			goIconAube0.SetActive (true);
+			itemIconPosition (goIconAube0, itemGetNoValue);
+			itemIconGbmChange (itemIconAube0Gbm, itemGetNoValue, itemType, "itemChoiceOn");
+			goAube.SetActive (false);
+			goZmAube.SetActive (false);
 			break;
 		case "Bar":
 			commentCler ();
 			bBarGetFlg = true;
-			StageObj8.goBar.SetActive (false);
-			StageObj8.goZmBar.SetActive (false);
-			StageObj8.goIconBar.SetActive (true);
-			itemIconGbmChange (StageObj8.itemIconBarGbm, itemGetNoValue, itemType, "itemChoiceOn");
-			itemIconPosition (StageObj8.goIconBar, itemGetNoValue);
-			StageObj8.goZmBg2.SetActive (false);
+			goBar.SetActive (false);
+			goZmBar.SetActive (false);
+			goIconBar.SetActive (true);
+			itemIconGbmChange (itemIconBarGbm, itemGetNoValue, itemType, "itemChoiceOn");
+			itemIconPosition (goIconBar, itemGetNoValue);
+			goZmBg2.SetActive (false);
 			// Picking up the bar keeps the player in the storage zoom (no baseZoomEndItemGet). The
 			// back button goes straight to zoomEndClick and the arrows stay hidden.
-			StageObj8.gbmFooterZmOutBtn.functionName = "zoomEndClick";
+			gbmFooterZmOutBtn.functionName = "zoomEndClick";
 			commentClerStage ();
-			StageObj8.goBg2_fukidashi2.SetActive (true);
-			StageObj8.goText1.SetActive (true);
+			goBg2_fukidashi2.SetActive (true);
+			goText1.SetActive (true);
 			faceChange (1);
-			StageObj8.goFooterBtnLeft.SetActive (false);
-			StageObj8.goFooterBtnRight.SetActive (false);
+			goFooterBtnLeft.SetActive (false);
+			goFooterBtnRight.SetActive (false);
 			break;
 		case "BlackG":
 			baseZoomEndItemGet ();
 			commentCler ();
 			bBlackGGetFlg = true;
-			StageObj8.goBlackG.SetActive (false);
-			StageObj8.goZmBlackG.SetActive (false);
-			StageObj8.goIconBlackG.SetActive (true);
-			itemIconGbmChange (StageObj8.itemIconBlackGGbm, itemGetNoValue, itemType, "itemChoiceOn");
-			itemIconPosition (StageObj8.goIconBlackG, itemGetNoValue);
+			goBlackG.SetActive (false);
+			goZmBlackG.SetActive (false);
+			goIconBlackG.SetActive (true);
+			itemIconGbmChange (itemIconBlackGGbm, itemGetNoValue, itemType, "itemChoiceOn");
+			itemIconPosition (goIconBlackG, itemGetNoValue);
 			break;
 		}
 	}
@@ -713,12 +713,12 @@ public class Stage8 : StageObj8
 	private void zmObjAllNoneActive ()
 	{
 		baseZmObjAllNoneActive ();
-		StageObj8.goZmAube.SetActive (false);
-		StageObj8.goZmAube8.SetActive (false);
-		StageObj8.goZmBar.SetActive (false);
-		StageObj8.goZmBlackG.SetActive (false);
-		StageObj8.goZmCabinet.SetActive (false);
-		StageObj8.goZmSafe.SetActive (false);
+		goZmAube.SetActive (false);
+		goZmAube8.SetActive (false);
+		goZmBar.SetActive (false);
+		goZmBlackG.SetActive (false);
+		goZmCabinet.SetActive (false);
+		goZmSafe.SetActive (false);
 	}
 
 	private void itemChoiceOn (string[] argumentArr) 
@@ -740,34 +740,34 @@ public class Stage8 : StageObj8
 			if (bItemChoiceAubeFlg) {
 				aube0ItemChoiceFlg = 1;
 				bItemChoiceAubeFlg = false;
-				StageObj8.itemIconAube0Gbm.functionName = "itemChoiceOn";
+				itemIconAube0Gbm.functionName = "itemChoiceOn";
 			}
 			if (bItemChoiceBarFlg) {
 				barItemChoiceFlg = 2;
 				bItemChoiceBarFlg = false;
-				StageObj8.itemIconBarGbm.functionName = "itemChoiceOn";
+				itemIconBarGbm.functionName = "itemChoiceOn";
 			}
 			if (bItemChoiceBlackGFlg) {
 				blackGItemChoiceFlg = 3;
 				bItemChoiceBlackGFlg = false;
-				StageObj8.itemIconBlackGGbm.functionName = "itemChoiceOn";
+				itemIconBlackGGbm.functionName = "itemChoiceOn";
 			}
 		} else {
 			// In zoom, every icon that has a handler loses its highlight, whether or not it was
 			// selected.
-			if (StageObj8.itemIconAube0Gbm.functionName != string.Empty) {
-				chgItemChoiceBg (false, StageObj8.itemIconAube0Gbm.intArgument);
-				StageObj8.itemIconAube0Gbm.functionName = "itemChoiceOn";
+			if (itemIconAube0Gbm.functionName != string.Empty) {
+				chgItemChoiceBg (false, itemIconAube0Gbm.intArgument);
+				itemIconAube0Gbm.functionName = "itemChoiceOn";
 				bItemChoiceAubeFlg = false;
 			}
-			if (StageObj8.itemIconBarGbm.functionName != string.Empty) {
-				chgItemChoiceBg (false, StageObj8.itemIconBarGbm.intArgument);
-				StageObj8.itemIconBarGbm.functionName = "itemChoiceOn";
+			if (itemIconBarGbm.functionName != string.Empty) {
+				chgItemChoiceBg (false, itemIconBarGbm.intArgument);
+				itemIconBarGbm.functionName = "itemChoiceOn";
 				bItemChoiceBarFlg = false;
 			}
-			if (StageObj8.itemIconBlackGGbm.functionName != string.Empty) {
-				chgItemChoiceBg (false, StageObj8.itemIconBlackGGbm.intArgument);
-				StageObj8.itemIconBlackGGbm.functionName = "itemChoiceOn";
+			if (itemIconBlackGGbm.functionName != string.Empty) {
+				chgItemChoiceBg (false, itemIconBlackGGbm.intArgument);
+				itemIconBlackGGbm.functionName = "itemChoiceOn";
 				bItemChoiceBlackGFlg = false;
 			}
 		}
@@ -778,30 +778,30 @@ public class Stage8 : StageObj8
 		switch (itemType) {
 		case "Aube":
 			// The selected icon's next click opens its zoom instead of selecting it again.
-			itemIconGbmChange (StageObj8.itemIconAube0Gbm, itemNo, itemType, "zoomStartClick");
-			StageObj8.itemIconAube0Gbm.arrFlg = true;
+			itemIconGbmChange (itemIconAube0Gbm, itemNo, itemType, "zoomStartClick");
+			itemIconAube0Gbm.arrFlg = true;
 			bItemChoiceAubeFlg = true;
 			if (bIsZoom) {
-				itemIconGbmChange (StageObj8.itemIconAube0Gbm, itemNo, itemType, "zoomStartClick");
-				StageObj8.itemIconAube0Gbm.arrFlg = true;
+				itemIconGbmChange (itemIconAube0Gbm, itemNo, itemType, "zoomStartClick");
+				itemIconAube0Gbm.arrFlg = true;
 			}
 			break;
 		case "Bar":
-			itemIconGbmChange (StageObj8.itemIconBarGbm, itemNo, itemType, "zoomStartClick");
-			StageObj8.itemIconBarGbm.arrFlg = true;
+			itemIconGbmChange (itemIconBarGbm, itemNo, itemType, "zoomStartClick");
+			itemIconBarGbm.arrFlg = true;
 			bItemChoiceBarFlg = true;
 			if (bIsZoom) {
-				itemIconGbmChange (StageObj8.itemIconBarGbm, itemNo, itemType, "zoomStartClick");
-				StageObj8.itemIconBarGbm.arrFlg = true;
+				itemIconGbmChange (itemIconBarGbm, itemNo, itemType, "zoomStartClick");
+				itemIconBarGbm.arrFlg = true;
 			}
 			break;
 		case "BlackG":
-			itemIconGbmChange (StageObj8.itemIconBlackGGbm, itemNo, itemType, "zoomStartClick");
-			StageObj8.itemIconBlackGGbm.arrFlg = true;
+			itemIconGbmChange (itemIconBlackGGbm, itemNo, itemType, "zoomStartClick");
+			itemIconBlackGGbm.arrFlg = true;
 			bItemChoiceBlackGFlg = true;
 			if (bIsZoom) {
-				itemIconGbmChange (StageObj8.itemIconBlackGGbm, itemNo, itemType, "zoomStartClick");
-				StageObj8.itemIconBlackGGbm.arrFlg = true;
+				itemIconGbmChange (itemIconBlackGGbm, itemNo, itemType, "zoomStartClick");
+				itemIconBlackGGbm.arrFlg = true;
 			}
 			break;
 		}
