@@ -1,5 +1,5 @@
 // Stand-in for NGUI, the UI plug-in: plain fields for what src/ sets, and tweens that play while
-// enabled (Play() enables one, Reset() puts it back to its start, and it stops itself at its end).
+// enabled (Play() enables one, Reset() puts it back to its start).
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -49,11 +49,7 @@ public class UITweener : MonoBehaviour
 
 	void Update()
 	{
-		tweenFactor += Time.deltaTime / duration;
-		if (tweenFactor >= 1f) {
-			tweenFactor = 1f;
-			enabled = false;
-		}
+		tweenFactor = System.Math.Min(1f, tweenFactor + Time.deltaTime / duration);
 	}
 
 	public void Play()

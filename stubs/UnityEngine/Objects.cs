@@ -48,6 +48,7 @@ namespace UnityEngine
 		{
 			if (obj is GameObject go) {
 				go.transform.parent = null;
+				Engine.roots.Remove(go);
 				go.MarkDestroyed();
 			} else if (obj is Component c) {
 				c.gameObject.components.Remove(c);
@@ -236,9 +237,9 @@ namespace UnityEngine
 			get => parentField;
 			set {
 				parentField?.children.Remove(this);
-				Engine.roots.Remove(gameObject);
 				parentField = value;
 				if (value != null) {
+					Engine.roots.Remove(gameObject);
 					value.children.Add(this);
 				}
 			}

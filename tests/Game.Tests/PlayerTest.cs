@@ -17,6 +17,15 @@ public abstract class PlayerTest
 
 	protected PlayerTest()
 	{
+		ResetStatics();
+		PlayerPrefs.DeleteAll();
+		Screen.SetResolution(640, 960, true);
+		Engine.Out = printed;
+	}
+
+	/// <summary>Puts the game's static fields back as the program starts them.</summary>
+	protected static void ResetStatics()
+	{
 		foreach (Type type in typeof(GameManager).Assembly.GetTypes()) {
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)) {
 				if (!field.IsLiteral && !field.IsInitOnly) {
@@ -25,9 +34,6 @@ public abstract class PlayerTest
 			}
 			type.TypeInitializer?.Invoke(null, null);
 		}
-		PlayerPrefs.DeleteAll();
-		Screen.SetResolution(640, 960, true);
-		Engine.Out = printed;
 	}
 
 	/// <summary>Saves the given PlayerPrefs (key, value, key, value ...) and launches the Player.</summary>
