@@ -67,7 +67,7 @@ namespace UnityEngine
 			pendingLevel = null;
 			SceneName = name;
 			Print("scene " + name);
-			SceneRoot = new GameObject(name);
+			SceneRoot = new GameObject(name, true);
 			Builders[name](SceneRoot);
 			RunStarts();
 		}
@@ -232,7 +232,7 @@ namespace UnityEngine
 			}
 		}
 
-		static GameObject SceneChild(string name) => (SceneRoot ?? new GameObject("Scene")).transform.FindChild(name).gameObject;
+		static GameObject SceneChild(string name) => SceneRoot.transform.FindChild(name).gameObject;
 	}
 
 	public static class Time

@@ -66,8 +66,6 @@ namespace UnityEngine
 		internal bool activeSelf = true;
 		public string tag = "Untagged";
 
-		public GameObject(string name) : this(name, true) { }
-
 		internal GameObject(string name, bool inScene)
 		{
 			this.name = name;
@@ -183,15 +181,7 @@ namespace UnityEngine
 
 		public Transform transform => gameObject.transform;
 
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
-
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-
-		public Component GetComponent(string type) => gameObject.GetComponent(type);
-
-		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
-
-		public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
 	}
 
 	public class Behaviour : Component
