@@ -82,6 +82,10 @@ public static class Player
 				Engine.Print(words[1] + " is inactive");
 				return;
 			}
+			if (target.GetComponents<Collider>().Any(c => !c.enabled)) {
+				Engine.Print(words[1] + " cannot be touched");
+				return;
+			}
 			if (words.Length > 2) {
 				GameButtonManager button = target.GetComponent<GameButtonManager>();
 				button.functionName = words[2];

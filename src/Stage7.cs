@@ -305,7 +305,7 @@ public class Stage7 : StageObj7 {
         this.goCharaLarge.GetComponent<BoxCollider>().enabled = false;
         this.largeFaceChange(3);
         this.goStage7_fukidashi6.GetComponent<BoxCollider>().enabled = true;
-        this.goToiletTouch.GetComponent<BoxCollider>().enabled = false;
+        this.goToiletTouch.GetComponent<BoxCollider>().enabled = true;
         if (this.bGumGetFlg) {
             // アイテムアイコン：ボンド
             this.bcIconGum.enabled = true;
