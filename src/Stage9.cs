@@ -1132,6 +1132,7 @@ public class Stage9 : StageObj9
 				goBg7_fukidashi2.SetActive(true);
 				goText1.SetActive(true);
 				faceChange(1);
+				itemIconGbmChange(gbmFooterZmOutBtn, paramViewNumber, text, "zoomEndClick");
 				return;
 			}
 			if (text2 == "Driver")
