@@ -14,16 +14,8 @@ public class UISprite : UIWidget
 
 public class UISpriteAnimation : MonoBehaviour
 {
-	int frame;
-
-	void Update()
-	{
-		frame++;
-	}
-
 	public void Reset()
 	{
-		frame = 0;
 	}
 }
 

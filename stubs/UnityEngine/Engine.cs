@@ -117,45 +117,28 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+		internal static Coroutine StartCoroutine(IEnumerator routine)
 		{
-			Coroutine co = new Coroutine { owner = owner };
-			co.routines.Push(routine);
+			Coroutine co = new Coroutine { routine = routine };
 			coroutines.Add(co);
 			Step(co);
 			return co;
 		}
 
-		static bool Due(Coroutine co)
-		{
-			if (co.waitingFor is Coroutine inner) {
-				return inner.done;
-			}
-			return FrameCount >= co.resumeFrame && Now >= co.resumeTime - 1e-5;
-		}
+		static bool Due(Coroutine co) => FrameCount >= co.resumeFrame && Now >= co.resumeTime - 1e-5;
 
+		/// <summary>Runs the routine to its next yield: WaitForSeconds waits simulated time, anything else a frame.</summary>
 		static void Step(Coroutine co)
 		{
-			while (co.routines.Count > 0) {
-				IEnumerator routine = co.routines.Peek();
-				if (!routine.MoveNext()) {
-					co.routines.Pop();
-					continue;
-				}
-				object y = routine.Current;
-				co.waitingFor = y;
-				if (y is IEnumerator nested) {
-					co.routines.Push(nested);
-					continue;
-				}
+			if (!co.routine.MoveNext()) {
+				co.done = true;
+			} else if (co.routine.Current is WaitForSeconds w) {
+				co.resumeFrame = 0;
+				co.resumeTime = Now + w.seconds;
+			} else {
 				co.resumeFrame = FrameCount + 1;
-				co.resumeTime = y is WaitForSeconds w ? Now + w.seconds : 0;
-				if (y is WaitForSeconds) {
-					co.resumeFrame = 0;
-				}
-				return;
+				co.resumeTime = 0;
 			}
-			co.done = true;
 		}
 
 		/// <summary>
@@ -176,7 +159,7 @@ namespace UnityEngine
 				received = true;
 				object result = m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { value } : null);
 				if (result is IEnumerator routine) {
-					StartCoroutine(mb, routine);
+					StartCoroutine(routine);
 				}
 			}
 			if (!received) {
@@ -238,8 +221,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime => 1f / 60f;
-
-		public static float time => Engine.FrameCount / 60f;
 	}
 
 	public class WaitForSeconds

@@ -191,9 +191,7 @@ namespace UnityEngine
 
 	public class Coroutine
 	{
-		internal MonoBehaviour owner;
-		internal Stack<IEnumerator> routines = new Stack<IEnumerator>();
-		internal object waitingFor;
+		internal IEnumerator routine;
 		internal int resumeFrame;
 		internal double resumeTime;
 		internal bool done;
@@ -203,9 +201,9 @@ namespace UnityEngine
 	{
 		internal bool started;
 
-		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(routine);
 
-		public Coroutine StartCoroutine(string methodName) => Engine.StartCoroutine(this, (IEnumerator)Call(methodName));
+		public Coroutine StartCoroutine(string methodName) => Engine.StartCoroutine((IEnumerator)Call(methodName));
 
 		internal object Call(string methodName)
 		{
