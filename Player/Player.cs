@@ -1,5 +1,5 @@
 // The start: plays the game as the Unity player would. It holds the host's part of each scene
-// (the scripts on the scene's root) and reads one command a line: tap, send, wait, show, list.
+// (the scripts that each scene holds, on their objects) and reads one command a line: tap, send, wait, show, list.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -39,10 +39,14 @@ public static class Player
 		}
 		Engine.Builders["Room001"] += root => root.AddComponent<JsonOnLoad>();
 		Engine.Builders["Room008"] += root => {
-			root.AddComponent<Gmove>();
-			root.AddComponent<Lungmove>();
+			root.transform.FindChild("goPanelView4").gameObject.AddComponent<Gmove>();
+			root.transform.FindChild("goZmSafe").gameObject.AddComponent<Lungmove>();
 		};
-		Engine.Builders["Room010"] += root => root.transform.FindChild("goHeartInRefrigerator").gameObject.AddComponent<Heartmove>();
+		Engine.Builders["Room010"] += root => {
+			GameObject heart = root.transform.FindChild("goHeartInRefrigerator").gameObject;
+			heart.transform.parent = root.transform.FindChild("goZmRefrigeraror");
+			heart.AddComponent<Heartmove>();
+		};
 		Engine.LoadScene("TopScene");
 	}
 

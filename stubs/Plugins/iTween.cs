@@ -1,6 +1,7 @@
 // Stand-in for iTween, the motion plug-in: MoveTo, ScaleTo and RotateTo move the transform to the
 // axes given over "time" seconds ("islocal" honoured, axes not given stay); ShakePosition shakes
-// it for "time", or without end when "looptype" is loop. A new tween of a kind replaces the old.
+// it for "time", or without end when "looptype" is loop. A new tween of a kind replaces the old;
+// each takes its start values on its first frame.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -48,10 +49,15 @@ public class iTween : MonoBehaviour
 		iTween tween = target.AddComponent<iTween>();
 		tween.kind = kind;
 		tween.args = args;
-		tween.time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
-		tween.from = tween.Value;
-		Vector3 start = kind == "shake" ? Vector3.zero : tween.from;
-		tween.to = new Vector3(Axis(args, "x", start.x), Axis(args, "y", start.y), Axis(args, "z", start.z));
+	}
+
+	/// <summary>As in iTween, the start values are taken on the tween's first frame.</summary>
+	void Start()
+	{
+		time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : 1f;
+		from = Value;
+		Vector3 start = kind == "shake" ? Vector3.zero : from;
+		to = new Vector3(Axis(args, "x", start.x), Axis(args, "y", start.y), Axis(args, "z", start.z));
 	}
 
 	static float Axis(Hashtable args, string axis, float current) => args.ContainsKey(axis) ? Convert.ToSingle(args[axis]) : current;

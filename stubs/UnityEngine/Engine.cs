@@ -1,7 +1,8 @@
 // Stand-in for the Unity player loop: it plays scenes built by the host's builders, one frame of
 // 1/60 s at a time (Start before a behaviour's first Update, then Update on enabled behaviours of
-// active objects, then coroutines), runs messages and coroutines by name, changes scene at the end
-// of the frame, and prints what a person would see or hear.
+// active objects, then coroutines), runs messages and coroutines by name, ends a coroutine once its
+// behaviour's object is inactive or destroyed, changes scene at the end of the frame, and prints
+// what a person would see or hear.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -117,9 +118,9 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Coroutine StartCoroutine(IEnumerator routine)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine co = new Coroutine { routine = routine };
+			Coroutine co = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(co);
 			Step(co);
 			return co;
@@ -127,10 +128,20 @@ namespace UnityEngine
 
 		static bool Due(Coroutine co) => FrameCount >= co.resumeFrame && Now >= co.resumeTime - 1e-5;
 
+		/// <summary>As in Unity, a coroutine ends for good once its behaviour's object is inactive or destroyed.</summary>
+		static bool Orphaned(Coroutine co) => !co.owner || !co.owner.gameObject.activeInHierarchy;
+
+		internal static void EndOrphans()
+		{
+			foreach (Coroutine co in coroutines) {
+				co.done |= Orphaned(co);
+			}
+		}
+
 		/// <summary>Runs the routine to its next yield: WaitForSeconds waits simulated time, anything else a frame.</summary>
 		static void Step(Coroutine co)
 		{
-			if (!co.routine.MoveNext()) {
+			if (Orphaned(co) || !co.routine.MoveNext()) {
 				co.done = true;
 			} else if (co.routine.Current is WaitForSeconds w) {
 				co.resumeFrame = 0;
@@ -159,7 +170,7 @@ namespace UnityEngine
 				received = true;
 				object result = m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { value } : null);
 				if (result is IEnumerator routine) {
-					StartCoroutine(routine);
+					StartCoroutine(mb, routine);
 				}
 			}
 			if (!received) {

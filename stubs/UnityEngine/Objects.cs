@@ -86,6 +86,9 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			activeSelf = value;
+			if (!value) {
+				Engine.EndOrphans();
+			}
 		}
 
 		public T GetComponent<T>() where T : Component => (T)GetComponent(typeof(T));
@@ -191,6 +194,7 @@ namespace UnityEngine
 
 	public class Coroutine
 	{
+		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal int resumeFrame;
 		internal double resumeTime;
@@ -201,9 +205,9 @@ namespace UnityEngine
 	{
 		internal bool started;
 
-		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(routine);
+		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
-		public Coroutine StartCoroutine(string methodName) => Engine.StartCoroutine((IEnumerator)Call(methodName));
+		public Coroutine StartCoroutine(string methodName) => Engine.StartCoroutine(this, (IEnumerator)Call(methodName));
 
 		internal object Call(string methodName)
 		{

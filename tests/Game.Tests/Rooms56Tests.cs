@@ -66,6 +66,8 @@ public class Rooms56Tests : PlayerTest
 		Assert.False(Active("goIconGum"));
 		Assert.False(Active("goHandAnime"));
 		Assert.True(Active("goHandStop"));
+		Play("wait 1");
+		Assert.Equal(Vector3.zero, Obj("goPanelView5").transform.localPosition); // the knocks' shake is over
 
 		Play("tap goIconAube0\ntap goHandStop handTouch\nwait 3");
 		Assert.Equal("itemicon_aube5", AubeIcon);

@@ -157,13 +157,25 @@ public class Rooms78Tests : PlayerTest
 	}
 
 	[Fact]
-	public void Room8GmoveAndLungmoveRunWhileItIsPlayed()
+	public void Room8CockroachPassRestartsCleanWhenView4IsEnteredAgain()
 	{
 		Launch("clearStage", 7);
-		Play("tap goStartBtn gameSceneMove\nwait 1");
-		Assert.True(Obj("goBlackG").transform.localPosition.y > 100f);
-		Assert.True(Obj("goZmLung").transform.localScale.y > 1.01f);
-		Play("wait 4.7");
-		Assert.True(Obj("goBlackG").transform.localPosition.y < 100f); // back at p0
+		// Leaving view 4 one second into the pass and coming back starts one pass from there.
+		Play(Enter8 + "wait 1\ntap goFooterBtnLeft\ntap goFooterBtnRight\nwait 3.45");
+		Assert.Equal(297, Obj("goBlackG").transform.localPosition.x, 1);
+		Assert.Equal(165.66, Obj("goBlackG").transform.localPosition.y, 1);
+		Play("wait 2.3");
+		Assert.Equal(new Vector3(0, 66, 0), Obj("goBlackG").transform.localPosition); // back at p0
+	}
+
+	[Fact]
+	public void Room8LungsBreatheOnceAgainWhenTheSafeIsOpenedAgain()
+	{
+		Launch("clearStage", 7);
+		Play(Enter8 + Key8 + "tap goBook touchBook\nwait 2.5\ntap goIconBlackG\ntap goSafe zoomStartClick 1 safe\n"
+			+ "wait 1\ntap goFooterZmOutBtn\ntap goSafe\nwait 3");
+		Assert.Equal(1.1, Obj("goZmLung").transform.localScale.y, 2);
+		Play("wait 3");
+		Assert.Equal(1, Obj("goZmLung").transform.localScale.y, 2);
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -252,6 +253,24 @@ tap goTouch10 comment 10 Hole
 		Assert.True(Active("goZmRefrigeraror") && Active("goHeartInRefrigerator") && Active("goStage10_fukidashi7"));
 		Play("tap goHeartInRefrigerator heartTouch\nwait 3");
 		Assert.True(Active("goHeartInRefrigerator"));
+	}
+
+	[Fact]
+	public void Room10HeartBeatsCleanAfterZoomOutsAndAReopenedFridge()
+	{
+		Launch("clearStage", 9, "SkullLight", 1);
+		string zoom = "tap Refrigerator zoomStartClick 4 RefrigeratorNumber_s10\ntap goFooterZmOutBtn\n";
+		Play(Enter + Items10 + First + "tap goFooterBtnRight\ntap goFooterBtnRight\n" + zoom + zoom + Dial10 + "tap d4\n"
+			+ "wait 0.3\ntap goFooterZmOutBtn\ntap Refrigerator\nwait 1");
+		// Hiding the heart mid-beat ended that beat. One beat: up to y 20 and back down to 14.67 every 55 frames.
+		float lowest = 100, highest = 0;
+		for (int frame = 0; frame < 55; frame++) {
+			Play("wait 0.0167");
+			lowest = Math.Min(lowest, Obj("goHeartInRefrigerator").transform.localPosition.y);
+			highest = Math.Max(highest, Obj("goHeartInRefrigerator").transform.localPosition.y);
+		}
+		Assert.Equal(14.67, lowest, 2);
+		Assert.Equal(20, highest, 2);
 	}
 
 	[Fact]

@@ -70,31 +70,4 @@ public class ScriptsTests : PlayerTest
 		Play("wait 0.1");
 		Assert.Equal(960, Engine.SceneRoot.GetComponent<UIRoot>().manualHeight);
 	}
-
-	[Fact]
-	public void RoomEightLoopsTheCockroachAndTheLungs()
-	{
-		Launch("clearStage", 7);
-		Play("tap goStartBtn gameSceneMove");
-		// Each pass (6 s) has the cockroach at (297, 165.66) from 3.3 to 3.6 s and the lungs near
-		// their widest at 3.45 s.
-		for (int pass = 0; pass < 2; pass++) {
-			Play(pass == 0 ? "wait 3.45" : "wait 6");
-			Assert.Equal(297, Obj("goBlackG").transform.localPosition.x, 1);
-			Assert.True(Obj("goZmLung").transform.localScale.y > 1.08);
-		}
-	}
-
-	[Fact]
-	public void RoomTenHeartKeepsBeating()
-	{
-		Launch("clearStage", 9);
-		Play("tap goStartBtn gameSceneMove\nwait 3");
-		float highest = 0;
-		for (int i = 0; i < 60; i++) {
-			Play("wait 0.05");
-			highest = Math.Max(highest, Obj("goHeartInRefrigerator").transform.localPosition.y);
-		}
-		Assert.True(highest > 15);
-	}
 }
