@@ -40,12 +40,16 @@ public static class Player
 		Engine.Builders["Room001"] += root => root.AddComponent<JsonOnLoad>();
 		Engine.Builders["Room008"] += root => {
 			root.transform.FindChild("goPanelView4").gameObject.AddComponent<Gmove>();
-			root.transform.FindChild("goZmSafe").gameObject.AddComponent<Lungmove>();
+			GameObject safe = root.transform.FindChild("goZmSafe").gameObject;
+			safe.AddComponent<Lungmove>();
+			safe.SetActive(false);
 		};
 		Engine.Builders["Room010"] += root => {
+			GameObject fridge = root.transform.FindChild("goZmRefrigeraror").gameObject;
 			GameObject heart = root.transform.FindChild("goHeartInRefrigerator").gameObject;
-			heart.transform.parent = root.transform.FindChild("goZmRefrigeraror");
+			heart.transform.parent = fridge.transform;
 			heart.AddComponent<Heartmove>();
+			fridge.SetActive(false);
 		};
 		Engine.LoadScene("TopScene");
 	}

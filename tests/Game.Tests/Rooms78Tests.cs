@@ -169,11 +169,16 @@ public class Rooms78Tests : PlayerTest
 	}
 
 	[Fact]
-	public void Room8LungsBreatheOnceAgainWhenTheSafeIsOpenedAgain()
+	public void Room8LungsBreatheFromRestWhenTheSafeOpensAndOnceAgainWhenItIsReopened()
 	{
 		Launch("clearStage", 7);
-		Play(Enter8 + Key8 + "tap goBook touchBook\nwait 2.5\ntap goIconBlackG\ntap goSafe zoomStartClick 1 safe\n"
-			+ "wait 1\ntap goFooterZmOutBtn\ntap goSafe\nwait 3");
+		// Three seconds in the room first: the safe's close-up is hidden until it opens, so no breath has begun.
+		Play(Enter8.Replace("gameSceneMove\n", "gameSceneMove\nwait 3\n") + Key8
+			+ "tap goBook touchBook\nwait 2.5\ntap goIconBlackG\ntap goSafe zoomStartClick 1 safe");
+		Assert.Equal(1, Obj("goZmLung").transform.localScale.y, 2);
+		Play("wait 3");
+		Assert.Equal(1.1, Obj("goZmLung").transform.localScale.y, 2);
+		Play("wait 1\ntap goFooterZmOutBtn\ntap goSafe\nwait 3");
 		Assert.Equal(1.1, Obj("goZmLung").transform.localScale.y, 2);
 		Play("wait 3");
 		Assert.Equal(1, Obj("goZmLung").transform.localScale.y, 2);

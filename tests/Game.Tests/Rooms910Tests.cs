@@ -256,21 +256,26 @@ tap goTouch10 comment 10 Hole
 	}
 
 	[Fact]
-	public void Room10HeartBeatsCleanAfterZoomOutsAndAReopenedFridge()
+	public void Room10HeartBeatsCleanWhenTheFridgeIsTheFirstCloseUpAndWhenItIsReopened()
 	{
 		Launch("clearStage", 9, "SkullLight", 1);
-		string zoom = "tap Refrigerator zoomStartClick 4 RefrigeratorNumber_s10\ntap goFooterZmOutBtn\n";
-		Play(Enter + Items10 + First + "tap goFooterBtnRight\ntap goFooterBtnRight\n" + zoom + zoom + Dial10 + "tap d4\n"
-			+ "wait 0.3\ntap goFooterZmOutBtn\ntap Refrigerator\nwait 1");
-		// Hiding the heart mid-beat ended that beat. One beat: up to y 20 and back down to 14.67 every 55 frames.
-		float lowest = 100, highest = 0;
-		for (int frame = 0; frame < 55; frame++) {
-			Play("wait 0.0167");
-			lowest = Math.Min(lowest, Obj("goHeartInRefrigerator").transform.localPosition.y);
-			highest = Math.Max(highest, Obj("goHeartInRefrigerator").transform.localPosition.y);
+		// One beat: up to y 20 and back down to 14.67 every 55 frames.
+		void OneCleanBeat()
+		{
+			float lowest = 100, highest = 0;
+			for (int frame = 0; frame < 55; frame++) {
+				Play("wait 0.0167");
+				lowest = Math.Min(lowest, Obj("goHeartInRefrigerator").transform.localPosition.y);
+				highest = Math.Max(highest, Obj("goHeartInRefrigerator").transform.localPosition.y);
+			}
+			Assert.Equal(14.67, lowest, 2);
+			Assert.Equal(20, highest, 2);
 		}
-		Assert.Equal(14.67, lowest, 2);
-		Assert.Equal(20, highest, 2);
+		Play(Enter + First + "tap goFooterBtnRight\ntap goFooterBtnRight\n" + Dial10 + "tap d4\nwait 1");
+		OneCleanBeat();
+		// Hiding the heart mid-beat ends that beat.
+		Play("wait 0.3\ntap goFooterZmOutBtn\ntap Refrigerator\nwait 1");
+		OneCleanBeat();
 	}
 
 	[Fact]
