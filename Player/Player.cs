@@ -38,6 +38,7 @@ public static class Player
 			Scene("Room" + n.ToString("000"), stage, typeof(ImobileIconFalse));
 		}
 		Engine.Builders["Room001"] += root => root.AddComponent<JsonOnLoad>();
+		Engine.Builders["Room007"] += root => root.transform.FindChild("goBlindTouch").gameObject.SetActive(false);
 		Engine.Builders["Room008"] += root => {
 			root.transform.FindChild("goPanelView4").gameObject.AddComponent<Gmove>();
 			GameObject safe = root.transform.FindChild("goZmSafe").gameObject;
@@ -59,6 +60,9 @@ public static class Player
 		Engine.Builders[name] = root => {
 			foreach (Type script in Host.Concat(scripts)) {
 				root.AddComponent(script);
+			}
+			if (name == "Room001" || scripts.Contains(typeof(BtnActController))) {
+				root.transform.FindChild("HelpPanel").gameObject.SetActive(false);
 			}
 		};
 	}

@@ -35,7 +35,6 @@ public class Rooms12Tests : PlayerTest
 	{
 		Launch();
 		Play("tap goStartBtn gameSceneMove");
-		Obj("HelpPanel").SetActive(false); // hidden in the scene until the code shows it
 		Play("wait 1");
 		Assert.False(Active("goFooterBtnRight"));
 		Assert.False(Obj("goCupBoad").GetComponent<BoxCollider>().enabled);
@@ -54,7 +53,6 @@ public class Rooms12Tests : PlayerTest
 
 		Launch();
 		Play("tap goStartBtn gameSceneMove");
-		Obj("HelpPanel").SetActive(false);
 		Play("wait 3");
 		Assert.False(Active("HelpPanel"));
 		Assert.True(Active("goFooterBtnRight"));

@@ -39,7 +39,6 @@ public class Rooms78Tests : PlayerTest
 	{
 		Launch("clearStage", 6);
 		Play("tap goStartBtn gameSceneMove");
-		Obj("goBlindTouch").SetActive(false); // as the scene holds it
 		Play("tap goFooterBtnRight footerViewChangeClick 2\ntap goFooterBtnRight\ntap goCharaLarge comment 1 Heroine");
 		Assert.True(Active("goStage7_fukidashi3"));
 		Play("tap goFooterBtnLeft\ntap goFooterBtnRight\ntap goCharaLarge");
