@@ -63,7 +63,7 @@ public class DynamicNumber :MonoBehaviour {
 				n = Instantiate(number, new Vector3(x, numberPosition.y, numberPosition.z),
 				                Quaternion.Euler(numberQuaternion)) as GameObject;
 				// ナンバーオブジェクトをHashdableに登録
-				numberTable.Add(i.ToString() , n);
+				numberTable[i.ToString()] = n;
 			}
 			
 			// マテリアルの変更
@@ -74,6 +74,12 @@ public class DynamicNumber :MonoBehaviour {
 
             // タグをセット
             n.tag = numberTag;
+		}
+
+		// A shorter score drops the higher digits left from the previous one.
+		for (int i = len; numberTable.ContainsKey(i.ToString()); i++) {
+			Destroy((GameObject)numberTable[i.ToString()]);
+			numberTable.Remove(i.ToString());
 		}
 	}
 

@@ -848,7 +848,7 @@ public class GameManager : MonoBehaviour {
 			}
 			break;
 		case "Refrigerator":
-			goZmMonooki.SetActive (true);
+			goZmRefrigeratorNumber.SetActive (true);
 			goBg4_fukidashi2.SetActive (true);
 			goText1.SetActive (true);
 			faceChange (1);
@@ -901,8 +901,8 @@ public class GameManager : MonoBehaviour {
 		gbmFooterZmOutBtn.intArgument = 0;
 		gbmFooterZmOutBtn.arrFlg = false; //戻るボタン連打防止
 		//フレーム
-		goFooterBtnLeft.SetActive(true);
-		goFooterBtnRight.SetActive(true);
+		goFooterBtnLeft.SetActive(panelViewNumber != 7 && panelViewNumber != 8);
+		goFooterBtnRight.SetActive(panelViewNumber != 7 && panelViewNumber != 8);
 		//ゲームビューに戻る
 		if (panelViewNumber == 1) {
 			gofloor01.SetActive(true);
@@ -1163,8 +1163,8 @@ public class GameManager : MonoBehaviour {
 	//アイテムを拡大して取得する処理
 	protected void baseZoomEndItemGet() {
 		//フレーム
-		goFooterBtnLeft.SetActive(true);
-		goFooterBtnRight.SetActive(true);
+		goFooterBtnLeft.SetActive(panelViewNumber != 7 && panelViewNumber != 8);
+		goFooterBtnRight.SetActive(panelViewNumber != 7 && panelViewNumber != 8);
 		//ゲームビューに戻る
 		if (panelViewNumber == 1) {
 			gofloor01.SetActive(true);

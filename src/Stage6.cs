@@ -1385,7 +1385,7 @@ public class Stage6 : StageObj6
 
         //誤射対策 ここから
 
-        if (panelViewNumber == 1 && bHeroineFlg == false)
+        if (panelViewNumber == 7 && bHeroineFlg == false)
         {
             largeFaceChange(1);
             bHeroineFlg = true;

@@ -13,11 +13,17 @@ using System.Reflection;
 
 namespace UnityEngine
 {
+#pragma warning disable CS0660, CS0661
 	public class Object
 	{
 		public string name;
 
 		public static implicit operator bool(Object o) => o != null && !o.destroyed;
+
+		// As in Unity, a destroyed object compares equal to null.
+		public static bool operator ==(Object a, Object b) => (a is null || a.destroyed) ? (b is null || b.destroyed) : ReferenceEquals(a, b);
+
+		public static bool operator !=(Object a, Object b) => !(a == b);
 
 		internal bool destroyed;
 

@@ -162,6 +162,11 @@ public class Rooms12Tests : PlayerTest
 		Assert.True(Active("gofloor02"));
 		Play("tap goFooterBtnRight");
 		Assert.True(Active("goPanelView3"));
+		// The fridge's close-up is its dial, not the storeroom.
+		Play("tap fridge zoomStartClick 3 Refrigerator");
+		Assert.True(Active("goZmRefrigeratorNumber"));
+		Assert.False(Active("goZmMonooki"));
+		Play("tap goFooterZmOutBtn");
 		foreach (int view in new[] { 7, 8 }) {
 			Play("tap floor footerViewChangeClick " + view);
 			Assert.True(Active("goPanelView" + view));

@@ -28,10 +28,12 @@ public class ScriptsTests : PlayerTest
 		Assert.All(digits, d => Assert.Equal(red, d.renderer.material.color));
 		Assert.All(digits, d => Assert.Equal(new Vector3(2, 3, 1), d.transform.localScale));
 		number.dispDynamicNumber(58);
-		Assert.Equal(digits, GameObject.FindGameObjectsWithTag("Score"));
-		Assert.Equal(new[] { "number8", "number5", "number4" }, digits.Select(d => d.renderer.material.name));
+		Assert.Equal(digits.Take(2), GameObject.FindGameObjectsWithTag("Score"));
+		Assert.Equal(new[] { "number8", "number5" }, digits.Take(2).Select(d => d.renderer.material.name));
 		number.dynamicNumberAllDestroy("Score");
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Score"));
+		number.dispDynamicNumber(6);
+		Assert.Equal(new[] { "number6" }, GameObject.FindGameObjectsWithTag("Score").Select(d => d.renderer.material.name));
 	}
 
 	[Fact]
