@@ -18,7 +18,7 @@ namespace UnityEngine
 	{
 		public string name;
 
-		public static implicit operator bool(Object o) => o != null && !o.destroyed;
+		public static implicit operator bool(Object o) => o != null;
 
 		// As in Unity, a destroyed object compares equal to null.
 		public static bool operator ==(Object a, Object b) => (a is null || a.destroyed) ? (b is null || b.destroyed) : ReferenceEquals(a, b);
