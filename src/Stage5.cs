@@ -509,7 +509,7 @@ public class Stage5 : StageObj5
         // at 60 fps. Its length depends on the frame rate.
         while (1 >= Alphavalue)
         {
-            waited = waited + (double)Time.deltaTime;
+            waited = waited + Time.deltaTime;
             Alphavalue = Alphavalue + 0.004f;
             uiwgoAube.color = new Color(1f, 1f, 1f, Alphavalue);
             yield return 0;

@@ -331,7 +331,7 @@ public class Stage6 : StageObj6
     void comment(string[] argumentArr)
     {
         int cValue = int.Parse(argumentArr[0]);
-        string cType = (string)argumentArr[1];
+        string cType = argumentArr[1];
 
         //フキダシが表示されている場合は何もしない
         if (bCommentFlg == true)
@@ -952,7 +952,7 @@ public class Stage6 : StageObj6
         // Zoom entry for an item icon. argumentArr[0] is the slot value, and argumentArr[1] is the
         // item type matched by the switch.
         int zoomValue = int.Parse(argumentArr[0]);
-        string zoomObjType = (string)argumentArr[1];
+        string zoomObjType = argumentArr[1];
 
         commentCler();
 
@@ -1057,7 +1057,7 @@ public class Stage6 : StageObj6
     void zoomDoubleStartClick(string[] argumentArr)
     {
         int zoomValue = int.Parse(argumentArr[0]);
-        string zoomObjType = (string)argumentArr[1];
+        string zoomObjType = argumentArr[1];
 
 
 
@@ -1136,7 +1136,7 @@ public class Stage6 : StageObj6
     void zoomEndClick(string[] argumentArr)
     {
         int zoomValue = int.Parse(argumentArr[0]);
-        string zoomObjType = (string)argumentArr[1];
+        string zoomObjType = argumentArr[1];
 
         // The base handler runs before the objects are switched off and the bubbles are cleared.
         baseZoomEndClick(zoomObjType, zoomValue);
@@ -1270,7 +1270,7 @@ public class Stage6 : StageObj6
     void zoomDoubleEndClick(string[] argumentArr)
     {
         int zoomValue = int.Parse(argumentArr[0]);
-        string zoomObjType = (string)argumentArr[1];
+        string zoomObjType = argumentArr[1];
 
         goZmBg2.SetActive(false);
 
@@ -1550,7 +1550,7 @@ public class Stage6 : StageObj6
         AudioManager.instance.ItemSelect.Play();
 
         int zoomValue = int.Parse(argumentArr[0]);
-        string zoomObjType = (string)argumentArr[1];
+        string zoomObjType = argumentArr[1];
 
         //テスト
         if (zoomObjType != "Aube"

@@ -763,7 +763,7 @@ public class Stage9 : StageObj9
 		// roughly 4.2 seconds; a slower frame rate makes it longer.
 		while (1f >= Alphavalue)
 		{
-			waited += (double)Time.deltaTime;
+			waited += Time.deltaTime;
 			Alphavalue += 0.004f;
 			uIWidget.color = new Color(1f, 1f, 1f, Alphavalue);
 			yield return 0;
