@@ -1368,17 +1368,17 @@ public class Stage6 : StageObj6
     {
         AudioManager.instance.Item.Play();
 
-        int zeroKey;
+        int itemNo;
 
         //道具種類がフォトの場合は値は0
         if (itemType == "Photo")
         {
-            zeroKey = 0;
+            itemNo = 0;
         }
         //それ以外は指定した値
         else
         {
-            zeroKey = itemGetNo();
+            itemNo = itemGetNo();
         }
 
         
@@ -1406,10 +1406,10 @@ public class Stage6 : StageObj6
 
                 // The icon is positioned and its button is wired to the same slot key, so
                 // selecting it refers to the right slot.
-                itemIconPosition(goIconAube0, zeroKey);
+                itemIconPosition(goIconAube0, itemNo);
                 itemIconGbmChange(
                 itemIconAube0Gbm,
-                zeroKey,
+                itemNo,
                 itemType,
                 "itemChoiceOn");
 
@@ -1433,11 +1433,11 @@ public class Stage6 : StageObj6
 
                 itemIconGbmChange(
                 itemIconLadderGbm,
-                zeroKey,
+                itemNo,
                 itemType,
                 "itemChoiceOn");
 
-                itemIconPosition(goIconLadder, zeroKey);
+                itemIconPosition(goIconLadder, itemNo);
 
 
                 goZmBg2.SetActive(false);
@@ -1470,11 +1470,11 @@ public class Stage6 : StageObj6
 
                 itemIconGbmChange(
                 itemIconBarGbm,
-                zeroKey,
+                itemNo,
                 itemType,
                 "itemChoiceOn");
 
-                itemIconPosition(goIconBar, zeroKey);
+                itemIconPosition(goIconBar, itemNo);
 
 
                 goZmBg2.SetActive(false);
@@ -1504,11 +1504,11 @@ public class Stage6 : StageObj6
 
                 itemIconGbmChange(
                 itemIconLightGbm,
-                zeroKey,
+                itemNo,
                 itemType,
                 "itemChoiceOn");
 
-                itemIconPosition(goIconLight, zeroKey);
+                itemIconPosition(goIconLight, itemNo);
 
 
                 goZmBg2.SetActive(false);

@@ -202,8 +202,8 @@ public class Stage9 : StageObj9
 
 	private void comment(string[] argumentArr)
 	{
-		int paramViewNumber = int.Parse(argumentArr[0]);
-		string text = argumentArr[1];
+		int commentNo = int.Parse(argumentArr[0]);
+		string commentType = argumentArr[1];
 		// Only one comment bubble may be open at a time; further taps are ignored until the flag
 		// is cleared.
 		if (bCommentFlg)
@@ -218,7 +218,7 @@ public class Stage9 : StageObj9
 		AudioManager.instance.Button.Play();
 		bCommentFlg = true;
 		goCharaAll.SetActive(true);
-		switch (text)
+		switch (commentType)
 		{
 		case "Door":
 			goBg1_fukidashi1.SetActive(true);
@@ -227,10 +227,10 @@ public class Stage9 : StageObj9
 			break;
 		case "Hole":
 			// The hole ends the stage only when the Aube is selected, the spine has been touched,
-			// and the tap comes from view 9. In every other case the hole just shows a bubble.
+			// and the tap comes from goTouch09. In every other case the hole just shows a bubble.
 			if (bItemChoiceAubeFlg && bAubeSpineFlg)
 			{
-				if (paramViewNumber == 9)
+				if (commentNo == 9)
 				{
 					AudioManager.instance.AubeSet.Play();
 					StartCoroutine("WaitForAube");
@@ -689,7 +689,7 @@ public class Stage9 : StageObj9
 			AudioManager.instance.Heart2.Stop();
 			AudioManager.instance.Aube.Play();
 			StartCoroutine(WaitForTime());
-			// bAubeSpineFlg is what later lets the hole in view 9 accept the Aube. It also
+			// bAubeSpineFlg is what later lets the hole at goTouch09 accept the Aube. It also
 			// switches the Aube zoom and floor bubbles to their later text.
 			bAubeSpineFlg = true;
 			iTween.ShakePosition(goPanelView6, iTween.Hash(new object[]
@@ -773,8 +773,8 @@ public class Stage9 : StageObj9
 
 	private void zoomStartClick(string[] argumentArr)
 	{
-		int paramViewNumber = int.Parse(argumentArr[0]);
-		string text = argumentArr[1];
+		int itemNo = int.Parse(argumentArr[0]);
+		string itemType = argumentArr[1];
 		commentCler();
 		baseCharaLargeNo();
 		bHeroineFlg = false;
@@ -789,11 +789,10 @@ public class Stage9 : StageObj9
 			charTextReset();
 		}
 		commentClerStage();
-		baseZoomStartClick(text, paramViewNumber);
-		string text2 = text;
-		if (text2 != null)
+		baseZoomStartClick(itemType, itemNo);
+		if (itemType != null)
 		{
-			if (text2 == "Aube")
+			if (itemType == "Aube")
 			{
 				if (bAubeGetFlg)
 				{
@@ -813,7 +812,7 @@ public class Stage9 : StageObj9
 				faceChange(1);
 				return;
 			}
-			if (text2 == "Bar")
+			if (itemType == "Bar")
 			{
 				if (bBarGetFlg)
 				{
@@ -826,7 +825,7 @@ public class Stage9 : StageObj9
 				faceChange(1);
 				return;
 			}
-			if (text2 == "Coin")
+			if (itemType == "Coin")
 			{
 				if (bCoinGetFlg)
 				{
@@ -839,7 +838,7 @@ public class Stage9 : StageObj9
 				faceChange(1);
 				return;
 			}
-			if (text2 == "Scop")
+			if (itemType == "Scop")
 			{
 				if (bScopGetFlg)
 				{
@@ -852,7 +851,7 @@ public class Stage9 : StageObj9
 				faceChange(1);
 				return;
 			}
-			if (text2 == "Driver")
+			if (itemType == "Driver")
 			{
 				if (bDriverGetFlg)
 				{
@@ -865,7 +864,7 @@ public class Stage9 : StageObj9
 				faceChange(1);
 				return;
 			}
-			if (text2 == "RefrigeratorNumber_s9")
+			if (itemType == "RefrigeratorNumber_s9")
 			{
 				if (bIsRefrigeratorOpen)
 				{
@@ -890,7 +889,7 @@ public class Stage9 : StageObj9
 				faceChange(1);
 				return;
 			}
-			else if (text2 == "FloorBreakage")
+			else if (itemType == "FloorBreakage")
 			{
 				goUnderSpaceBase.SetActive(true);
 				// The bubble shown tracks progress under the floor. Bubble 7 appears before the
@@ -916,7 +915,7 @@ public class Stage9 : StageObj9
 				faceChange(1);
 				return;
 			}
-			else if (text2 == "Photo")
+			else if (itemType == "Photo")
 			{
 				goZmPhoto.SetActive(true);
 				goItem_Photo_fukidashi.SetActive(true);
@@ -930,17 +929,16 @@ public class Stage9 : StageObj9
 
 	private void zoomDoubleStartClick(string[] argumentArr)
 	{
-		int paramViewNumber = int.Parse(argumentArr[0]);
-		string text = argumentArr[1];
-		baseZoomStartClick(text, paramViewNumber);
+		int itemNo = int.Parse(argumentArr[0]);
+		string itemType = argumentArr[1];
+		baseZoomStartClick(itemType, itemNo);
 		goFirstFloor.SetActive(false);
 		goSecondfloor.SetActive(false);
 		goFiestRoomOnUnder.SetActive(false);
 		goUnderGroundfloor.SetActive(false);
-		string text2 = text;
-		if (text2 != null)
+		if (itemType != null)
 		{
-			if (text2 == "Bar")
+			if (itemType == "Bar")
 			{
 				goZmBg2.SetActive(true);
 				goZmBar.SetActive(true);
@@ -948,10 +946,10 @@ public class Stage9 : StageObj9
 				goStage6_fukidashi2.SetActive(true);
 				goText2.SetActive(true);
 				faceChange(1);
-				itemIconGbmChange(gbmFooterZmOutBtn, paramViewNumber, text, "zoomDoubleEndClick");
+				itemIconGbmChange(gbmFooterZmOutBtn, itemNo, itemType, "zoomDoubleEndClick");
 				return;
 			}
-			if (text2 == "Coin")
+			if (itemType == "Coin")
 			{
 				goZmBg2.SetActive(true);
 				goZmCoin.SetActive(true);
@@ -959,10 +957,10 @@ public class Stage9 : StageObj9
 				goStage9_fukidashi1.SetActive(true);
 				goText2.SetActive(true);
 				faceChange(1);
-				itemIconGbmChange(gbmFooterZmOutBtn, paramViewNumber, text, "zoomDoubleEndClick");
+				itemIconGbmChange(gbmFooterZmOutBtn, itemNo, itemType, "zoomDoubleEndClick");
 				return;
 			}
-			if (text2 == "Driver")
+			if (itemType == "Driver")
 			{
 				goZmBg2.SetActive(true);
 				goZmDriver.SetActive(true);
@@ -970,10 +968,10 @@ public class Stage9 : StageObj9
 				goStage7_fukidashi1.SetActive(true);
 				goText2.SetActive(true);
 				faceChange(1);
-				itemIconGbmChange(gbmFooterZmOutBtn, paramViewNumber, text, "zoomDoubleEndClick");
+				itemIconGbmChange(gbmFooterZmOutBtn, itemNo, itemType, "zoomDoubleEndClick");
 				return;
 			}
-			if (text2 == "Photo")
+			if (itemType == "Photo")
 			{
 				if (!bPhoto5GetFlg)
 				{
@@ -983,7 +981,7 @@ public class Stage9 : StageObj9
 					goItem_Photo_fukidashi.SetActive(true);
 					goText1.SetActive(true);
 					faceChange(1);
-					itemIconGbmChange(gbmFooterZmOutBtn, paramViewNumber, text, "zoomDoubleEndClick");
+					itemIconGbmChange(gbmFooterZmOutBtn, itemNo, itemType, "zoomDoubleEndClick");
 					return;
 				}
 				return;
@@ -993,9 +991,9 @@ public class Stage9 : StageObj9
 
 	private void zoomEndClick(string[] argumentArr)
 	{
-		int paramViewNumber = int.Parse(argumentArr[0]);
-		string text = argumentArr[1];
-		baseZoomEndClick(text, paramViewNumber);
+		int itemNo = int.Parse(argumentArr[0]);
+		string itemType = argumentArr[1];
+		baseZoomEndClick(itemType, itemNo);
 		zmObjAllNoneActive();
 		commentCler();
 		charTextReset();
@@ -1005,12 +1003,11 @@ public class Stage9 : StageObj9
 			largeFaceChange(1);
 			bHeroineFlg = true;
 		}
-		string text2 = text;
-		if (text2 != null)
+		if (itemType != null)
 		{
-			if (text2 == "Aube")
+			if (itemType == "Aube")
 			{
-				chgItemChoiceBg(false, paramViewNumber);
+				chgItemChoiceBg(false, itemNo);
 				goZmAube.SetActive(false);
 				itemIconAube0Gbm.functionName = "itemChoiceOn";
 				bItemChoiceAubeFlg = false;
@@ -1019,30 +1016,30 @@ public class Stage9 : StageObj9
 					bcIconBar.enabled = true;
 				}
 			}
-			else if (text2 == "Coin")
+			else if (itemType == "Coin")
 			{
-				chgItemChoiceBg(false, paramViewNumber);
+				chgItemChoiceBg(false, itemNo);
 				goZmCoin.SetActive(false);
 				itemIconCoinGbm.functionName = "itemChoiceOn";
 				bItemChoiceCoinFlg = false;
 			}
-			else if (text2 == "Bar")
+			else if (itemType == "Bar")
 			{
-				chgItemChoiceBg(false, paramViewNumber);
+				chgItemChoiceBg(false, itemNo);
 				goZmBar.SetActive(false);
 				itemIconBarGbm.functionName = "itemChoiceOn";
 				bItemChoiceBarFlg = false;
 			}
-			else if (text2 == "Scop")
+			else if (itemType == "Scop")
 			{
-				chgItemChoiceBg(false, paramViewNumber);
+				chgItemChoiceBg(false, itemNo);
 				goZmScop.SetActive(false);
 				itemIconScopGbm.functionName = "itemChoiceOn";
 				bItemChoiceScopFlg = false;
 			}
-			else if (text2 == "Driver")
+			else if (itemType == "Driver")
 			{
-				chgItemChoiceBg(false, paramViewNumber);
+				chgItemChoiceBg(false, itemNo);
 				goZmDriver.SetActive(false);
 				itemIconDriverGbm.functionName = "itemChoiceOn";
 				bItemChoiceDriverFlg = false;
@@ -1090,14 +1087,13 @@ public class Stage9 : StageObj9
 
 	private void zoomDoubleEndClick(string[] argumentArr)
 	{
-		int paramViewNumber = int.Parse(argumentArr[0]);
-		string text = argumentArr[1];
+		int itemNo = int.Parse(argumentArr[0]);
+		string itemType = argumentArr[1];
 		goZmBg2.SetActive(false);
 		commentClerStage();
-		string text2 = text;
-		if (text2 != null)
+		if (itemType != null)
 		{
-			if (text2 == "Bar")
+			if (itemType == "Bar")
 			{
 				// The bar stays in the storage view only while it has not been picked up. The
 				// drawer items below follow the same rule.
@@ -1114,10 +1110,10 @@ public class Stage9 : StageObj9
 				goBg2_fukidashi2.SetActive(true);
 				goText1.SetActive(true);
 				faceChange(1);
-				itemIconGbmChange(gbmFooterZmOutBtn, paramViewNumber, text, "zoomEndClick");
+				itemIconGbmChange(gbmFooterZmOutBtn, itemNo, itemType, "zoomEndClick");
 				return;
 			}
-			if (text2 == "Coin")
+			if (itemType == "Coin")
 			{
 				if (bCoinGetFlg)
 				{
@@ -1132,10 +1128,10 @@ public class Stage9 : StageObj9
 				goBg7_fukidashi2.SetActive(true);
 				goText1.SetActive(true);
 				faceChange(1);
-				itemIconGbmChange(gbmFooterZmOutBtn, paramViewNumber, text, "zoomEndClick");
+				itemIconGbmChange(gbmFooterZmOutBtn, itemNo, itemType, "zoomEndClick");
 				return;
 			}
-			if (text2 == "Driver")
+			if (itemType == "Driver")
 			{
 				if (bDriverGetFlg)
 				{
@@ -1150,10 +1146,10 @@ public class Stage9 : StageObj9
 				goBg7_fukidashi2.SetActive(true);
 				goText1.SetActive(true);
 				faceChange(1);
-				itemIconGbmChange(gbmFooterZmOutBtn, paramViewNumber, text, "zoomEndClick");
+				itemIconGbmChange(gbmFooterZmOutBtn, itemNo, itemType, "zoomEndClick");
 				return;
 			}
-			if (text2 == "Photo")
+			if (itemType == "Photo")
 			{
 				goZmPhoto.SetActive(false);
 				goBg4_fukidashi3.SetActive(true);
@@ -1188,10 +1184,9 @@ public class Stage9 : StageObj9
 			largeFaceChange(1);
 			bHeroineFlg = true;
 		}
-		string text = itemType;
-		if (text != null)
+		if (itemType != null)
 		{
-			if (text == "Aube")
+			if (itemType == "Aube")
 			{
 				baseZoomEndItemGet();
 				commentCler();
@@ -1217,7 +1212,7 @@ public class Stage9 : StageObj9
 					bcIconScop.enabled = true;
 				}
 			}
-			else if (text == "Bar")
+			else if (itemType == "Bar")
 			{
 				commentCler();
 				bBarGetFlg = true;
@@ -1235,7 +1230,7 @@ public class Stage9 : StageObj9
 				goFooterBtnLeft.SetActive(false);
 				goFooterBtnRight.SetActive(false);
 			}
-			else if (text == "Coin")
+			else if (itemType == "Coin")
 			{
 				commentCler();
 				bCoinGetFlg = true;
@@ -1254,7 +1249,7 @@ public class Stage9 : StageObj9
 				goFooterBtnLeft.SetActive(false);
 				goFooterBtnRight.SetActive(false);
 			}
-			else if (text == "Driver")
+			else if (itemType == "Driver")
 			{
 				commentCler();
 				bDriverGetFlg = true;
@@ -1273,7 +1268,7 @@ public class Stage9 : StageObj9
 				goFooterBtnLeft.SetActive(false);
 				goFooterBtnRight.SetActive(false);
 			}
-			else if (text == "Scop")
+			else if (itemType == "Scop")
 			{
 				baseZoomEndItemGet();
 				commentCler();
@@ -1284,7 +1279,7 @@ public class Stage9 : StageObj9
 				itemIconGbmChange(itemIconScopGbm, itemGetNo, itemType, "itemChoiceOn");
 				itemIconPosition(goIconScop, itemGetNo);
 			}
-			else if (text == "Photo")
+			else if (itemType == "Photo")
 			{
 				AudioManager.instance.Photo.Play();
 				// The photo pickup is saved to PlayerPrefs, so it persists outside this stage's
@@ -1325,11 +1320,11 @@ public class Stage9 : StageObj9
 	private void itemChoiceOn(string[] argumentArr)
 	{
 		AudioManager.instance.ItemSelect.Play();
-		int paramViewNumber = int.Parse(argumentArr[0]);
-		string text = argumentArr[1];
+		int itemNo = int.Parse(argumentArr[0]);
+		string itemType = argumentArr[1];
 		// Only the five inventory items can be selected; any other argument is ignored after the
 		// click sound.
-		if (text != "Aube" && text != "Bar" && text != "Coin" && text != "Scop" && text != "Driver")
+		if (itemType != "Aube" && itemType != "Bar" && itemType != "Coin" && itemType != "Scop" && itemType != "Driver")
 		{
 			return;
 		}
@@ -1406,60 +1401,60 @@ public class Stage9 : StageObj9
 		}
 		if (choiceNo != 0)
 		{
-			ofItemIconChoiceOtherBg(paramViewNumber);
+			ofItemIconChoiceOtherBg(itemNo);
 		}
-		chgItemChoiceBg(true, paramViewNumber);
-		switch (text)
+		chgItemChoiceBg(true, itemNo);
+		switch (itemType)
 		{
 		case "Aube":
 			// After this call the selected icon's button opens its zoom, so a second tap on the
 			// same icon zooms in.
-			itemIconGbmChange(itemIconAube0Gbm, paramViewNumber, text, "zoomStartClick");
+			itemIconGbmChange(itemIconAube0Gbm, itemNo, itemType, "zoomStartClick");
 			itemIconAube0Gbm.arrFlg = true;
 			bItemChoiceAubeFlg = true;
 			if (bIsZoom)
 			{
-				itemIconGbmChange(itemIconAube0Gbm, paramViewNumber, text, "zoomStartClick");
+				itemIconGbmChange(itemIconAube0Gbm, itemNo, itemType, "zoomStartClick");
 				itemIconAube0Gbm.arrFlg = true;
 			}
 			break;
 		case "Bar":
-			itemIconGbmChange(itemIconBarGbm, paramViewNumber, text, "zoomStartClick");
+			itemIconGbmChange(itemIconBarGbm, itemNo, itemType, "zoomStartClick");
 			itemIconBarGbm.arrFlg = true;
 			bItemChoiceBarFlg = true;
 			if (bIsZoom)
 			{
-				itemIconGbmChange(itemIconBarGbm, paramViewNumber, text, "zoomStartClick");
+				itemIconGbmChange(itemIconBarGbm, itemNo, itemType, "zoomStartClick");
 				itemIconBarGbm.arrFlg = true;
 			}
 			break;
 		case "Coin":
-			itemIconGbmChange(itemIconCoinGbm, paramViewNumber, text, "zoomStartClick");
+			itemIconGbmChange(itemIconCoinGbm, itemNo, itemType, "zoomStartClick");
 			itemIconCoinGbm.arrFlg = true;
 			bItemChoiceCoinFlg = true;
 			if (bIsZoom)
 			{
-				itemIconGbmChange(itemIconCoinGbm, paramViewNumber, text, "zoomStartClick");
+				itemIconGbmChange(itemIconCoinGbm, itemNo, itemType, "zoomStartClick");
 				itemIconCoinGbm.arrFlg = true;
 			}
 			break;
 		case "Scop":
-			itemIconGbmChange(itemIconScopGbm, paramViewNumber, text, "zoomStartClick");
+			itemIconGbmChange(itemIconScopGbm, itemNo, itemType, "zoomStartClick");
 			itemIconScopGbm.arrFlg = true;
 			bItemChoiceScopFlg = true;
 			if (bIsZoom)
 			{
-				itemIconGbmChange(itemIconScopGbm, paramViewNumber, text, "zoomStartClick");
+				itemIconGbmChange(itemIconScopGbm, itemNo, itemType, "zoomStartClick");
 				itemIconScopGbm.arrFlg = true;
 			}
 			break;
 		case "Driver":
-			itemIconGbmChange(itemIconDriverGbm, paramViewNumber, text, "zoomStartClick");
+			itemIconGbmChange(itemIconDriverGbm, itemNo, itemType, "zoomStartClick");
 			itemIconDriverGbm.arrFlg = true;
 			bItemChoiceDriverFlg = true;
 			if (bIsZoom)
 			{
-				itemIconGbmChange(itemIconDriverGbm, paramViewNumber, text, "zoomStartClick");
+				itemIconGbmChange(itemIconDriverGbm, itemNo, itemType, "zoomStartClick");
 				itemIconDriverGbm.arrFlg = true;
 			}
 			break;
@@ -1501,11 +1496,11 @@ public class Stage9 : StageObj9
 	protected void inputLockPanel(string[] argumentArr)
 	{
 		AudioManager.instance.Dial.Play();
-		int paramViewNumber = int.Parse(argumentArr[0]);
-		string text = argumentArr[1];
-		if (text == "up")
+		int lockPanelNo = int.Parse(argumentArr[0]);
+		string strUpDown = argumentArr[1];
+		if (strUpDown == "up")
 		{
-			switch (paramViewNumber)
+			switch (lockPanelNo)
 			{
 			case 1:
 				// Turning up past iLockPanelMaxNum wraps to 0, and turning down from 0 wraps to
@@ -1566,9 +1561,9 @@ public class Stage9 : StageObj9
 				return;
 			}
 		}
-		else if (text == "down")
+		else if (strUpDown == "down")
 		{
-			switch (paramViewNumber)
+			switch (lockPanelNo)
 			{
 			case 1:
 				if (iLockPanelInput1 <= 0)
