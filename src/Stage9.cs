@@ -301,21 +301,13 @@ public class Stage9 : StageObj9
 			case 1:
 				goStage9_fukidashi2.SetActive(true);
 				goText2.SetActive(true);
-				iTween.ShakePosition(goHeroin_s9, iTween.Hash(new object[]
-				{
-					"y",
-					0.01
-				}));
+				iTween.ShakePosition(goHeroin_s9, iTween.Hash("y", 0.01));
 				goFiestRoomOnUnder.SetActive(false);
 				break;
 			case 2:
 				goStage9_fukidashi3.SetActive(true);
 				goText2.SetActive(true);
-				iTween.ShakePosition(goHeroin_s9, iTween.Hash(new object[]
-				{
-					"y",
-					0.03
-				}));
+				iTween.ShakePosition(goHeroin_s9, iTween.Hash("y", 0.03));
 				goFiestRoomOnUnder.SetActive(false);
 				// From the second heroine tap on, the held item icons lose their colliders, so
 				// they cannot be used during this scene.
@@ -366,31 +358,15 @@ public class Stage9 : StageObj9
 		bHeroineEventFlg = true;
 		goStage9_fukidashi3.GetComponent<BoxCollider>().enabled = false;
 		goStage9_fukidashi3.SetActive(true);
-		iTween.ShakePosition(goHeroin_s9, iTween.Hash(new object[]
-		{
-			"y",
-			0.03
-		}));
-		iTween.ShakePosition(goPanelView8, iTween.Hash(new object[]
-		{
-			"x",
-			0.03,
-			"y",
-			0.03
-		}));
+		iTween.ShakePosition(goHeroin_s9, iTween.Hash("y", 0.03));
+		iTween.ShakePosition(goPanelView8, iTween.Hash("x", 0.03, "y", 0.03));
 		// This starts the same frame-counted fade as spineTouch and runs alongside the 2-second
 		// wait here.
 		StartCoroutine("AubeScreen");
 		goOverRay1.SetActive(true);
 		goOverRay2.SetActive(false);
 		yield return new WaitForSeconds(2f);
-		iTween.ShakePosition(goPanelView8, iTween.Hash(new object[]
-		{
-			"x",
-			0,
-			"y",
-			0
-		}));
+		iTween.ShakePosition(goPanelView8, iTween.Hash("x", 0, "y", 0));
 		goOverRay1.SetActive(false);
 		goOverRay2.SetActive(true);
 		goPanelZoom.SetActive(true);
@@ -406,7 +382,6 @@ public class Stage9 : StageObj9
 		goFloorBreakage2.SetActive(false);
 		goOverRay1.SetActive(false);
 		goOverRay2.SetActive(false);
-		yield break;
 	}
 
 	private IEnumerator WaitForAube()
@@ -423,18 +398,13 @@ public class Stage9 : StageObj9
 		goFooterBtnRight.SetActive(false);
 		goAube9Comp.SetActive(true);
 		costItemIcon(goIconAube0, itemIconAube0Gbm);
-		iTween.ShakePosition(goPanelView1, iTween.Hash(new object[]
-		{
-			"x",
-			0.01
-		}));
+		iTween.ShakePosition(goPanelView1, iTween.Hash("x", 0.01));
 		yield return new WaitForSeconds(2f);
 		goStage9_fukidashi12.SetActive(true);
 		goText2.SetActive(true);
 		faceChange(1);
 		// The escape flag is set only after the 2-second shake and the closing bubble.
 		setEscapeFlg(true);
-		yield break;
 	}
 
 	private void longComment(string textype)
@@ -500,7 +470,6 @@ public class Stage9 : StageObj9
 		// This fixed 25-second wait then forces the next ending step.
 		yield return new WaitForSeconds(25f);
 		stage9LastScene();
-		yield break;
 	}
 
 	private void floorBar()
@@ -511,13 +480,7 @@ public class Stage9 : StageObj9
 		{
 			AudioManager.instance.Bar.Play();
 			costItemIcon(goIconBar, itemIconBarGbm);
-			iTween.ShakePosition(goPanelView8, iTween.Hash(new object[]
-			{
-				"x",
-				0.03,
-				"y",
-				0.03
-			}));
+			iTween.ShakePosition(goPanelView8, iTween.Hash("x", 0.03, "y", 0.03));
 			goFloorBreakage1.SetActive(false);
 			goFloorBreakage2.SetActive(true);
 			return;
@@ -613,7 +576,6 @@ public class Stage9 : StageObj9
 			bcIconDriver.enabled = true;
 		}
 		goFooterZmOutBtn.SetActive(true);
-		yield break;
 	}
 
 	private void soilScop(int digsNo)
@@ -679,7 +641,6 @@ public class Stage9 : StageObj9
 		{
 			bcIconDriver.enabled = true;
 		}
-		yield break;
 	}
 
 	private void spineTouch()
@@ -692,13 +653,7 @@ public class Stage9 : StageObj9
 			// bAubeSpineFlg is what later lets the hole at goTouch09 accept the Aube. It also
 			// switches the Aube zoom and floor bubbles to their later text.
 			bAubeSpineFlg = true;
-			iTween.ShakePosition(goPanelView6, iTween.Hash(new object[]
-			{
-				"x",
-				0,
-				"looptype",
-				iTween.LoopType.loop
-			}));
+			iTween.ShakePosition(goPanelView6, iTween.Hash("x", 0, "looptype", iTween.LoopType.loop));
 			return;
 		}
 	}
@@ -747,7 +702,6 @@ public class Stage9 : StageObj9
 		gbmFooterZmOutBtn.functionName = "zoomEndClick";
 		gbmFooterZmOutBtn.strArgument = "Aube";
 		gbmFooterZmOutBtn.intArgument = itemIconAube0Gbm.intArgument;
-		yield break;
 	}
 
 	private IEnumerator AubeScreen()
@@ -768,7 +722,6 @@ public class Stage9 : StageObj9
 			uIWidget.color = new Color(1f, 1f, 1f, Alphavalue);
 			yield return 0;
 		}
-		yield break;
 	}
 
 	private void zoomStartClick(string[] argumentArr)
